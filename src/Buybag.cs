@@ -1,0 +1,96 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+
+public class Buybag : MonoBehaviour
+{
+    public Buybag()
+    {
+    }
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        // Requires an active object named "Store" with a Shop component. GameObject.Find skips
+        // inactive objects, so this lookup fails if the store starts hidden.
+        shop = GameObject.Find("Store").GetComponent<Shop>();
+        base.gameObject.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(Buybags));
+    }
+
+    public void Buybags()
+    {
+        // The parent's name must be a plain integer index into bagPrices. int.Parse throws on
+        // anything else.
+        string itemName = base.gameObject.transform.parent.name;
+        int index = int.Parse(itemName);
+        // Prices above 50 are paid in coins and prices below 50 in gems.
+        bool payWithCoin = shop.bagPrices[index] > 50 && Controller.coin >= shop.bagPrices[index];
+        if (payWithCoin)
+        {
+            Controller.coin -= shop.bagPrices[index];
+            PlayerPrefs.SetInt("coin", Controller.coin);
+            bool hasSavedBags = PlayerPrefs.HasKey("BagBot");
+            // A saved array replaces shop.bagList before the index is appended, so the stored list
+            // stays authoritative.
+            if (hasSavedBags)
+            {
+                Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
+                shop.bagList = Controller.bagBot.ToList<int>();
+                shop.bagList.Add(index);
+                Controller.bagBot = shop.bagList.ToArray();
+                PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
+            }
+            else
+            {
+                // With no saved key, the in-memory list is extended and written as the first
+                // stored array.
+                shop.bagList.Add(index);
+                Controller.bagBot = shop.bagList.ToArray();
+                PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
+            }
+            // Saved only after both the balance and the owned list are written, so both persist
+            // together.
+            PlayerPrefs.Save();
+            // Hiding the button stops this button from buying the same index again.
+            base.gameObject.SetActive(false);
+            Controller.instance.PlayCoinSd();
+            shop.SetCoinGemShop();
+        }
+        else
+        {
+            bool payWithGem = shop.bagPrices[index] < 50 && Controller.gem >= shop.bagPrices[index];
+            if (payWithGem)
+            {
+                Controller.gem -= shop.bagPrices[index];
+                PlayerPrefs.SetInt("gem", Controller.gem);
+                bool hasStoredBags = PlayerPrefs.HasKey("BagBot");
+                if (hasStoredBags)
+                {
+                    Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
+                    shop.bagList = Controller.bagBot.ToList<int>();
+                    shop.bagList.Add(index);
+                    Controller.bagBot = shop.bagList.ToArray();
+                    PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
+                }
+                else
+                {
+                    shop.bagList.Add(index);
+                    Controller.bagBot = shop.bagList.ToArray();
+                    PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
+                }
+                PlayerPrefs.Save();
+                base.gameObject.SetActive(false);
+                Controller.instance.PlayCoinSd();
+                shop.SetCoinGemShop();
+            }
+            else
+            {
+                // Reached when the price fits neither currency or the balance is too low.
+                shop.OpencoinStore();
+            }
+        }
+    }
+
+    private Shop shop;
+}

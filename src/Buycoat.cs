@@ -1,0 +1,96 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+
+public class Buycoat : MonoBehaviour
+{
+    public Buycoat()
+    {
+    }
+
+    // Start is called before the first frame update
+    private void Start()
+    {
+        // Requires an active object named "Store" with a Shop component. GameObject.Find skips
+        // inactive objects, so this lookup fails if the store starts hidden.
+        shop = GameObject.Find("Store").GetComponent<Shop>();
+        base.gameObject.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(Buycoats));
+    }
+
+    public void Buycoats()
+    {
+        // The parent's name must be a plain integer index into coatPrices. int.Parse throws on
+        // anything else.
+        string itemName = base.gameObject.transform.parent.name;
+        int index = int.Parse(itemName);
+        // Prices above 50 are paid in coins and prices below 50 in gems.
+        bool payWithCoin = shop.coatPrices[index] > 50 && Controller.coin >= shop.coatPrices[index];
+        if (payWithCoin)
+        {
+            Controller.coin -= shop.coatPrices[index];
+            PlayerPrefs.SetInt("coin", Controller.coin);
+            bool hasSavedCoats = PlayerPrefs.HasKey("CoatBot");
+            // A saved array replaces shop.coatList before the index is appended, so the stored
+            // list stays authoritative.
+            if (hasSavedCoats)
+            {
+                Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
+                shop.coatList = Controller.coatBot.ToList<int>();
+                shop.coatList.Add(index);
+                Controller.coatBot = shop.coatList.ToArray();
+                PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
+            }
+            else
+            {
+                // With no saved key, the in-memory list is extended and written as the first
+                // stored array.
+                shop.coatList.Add(index);
+                Controller.coatBot = shop.coatList.ToArray();
+                PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
+            }
+            // Saved only after both the balance and the owned list are written, so both persist
+            // together.
+            PlayerPrefs.Save();
+            // Hiding the button stops this button from buying the same index again.
+            base.gameObject.SetActive(false);
+            Controller.instance.PlayCoinSd();
+            shop.SetCoinGemShop();
+        }
+        else
+        {
+            bool payWithGem = shop.coatPrices[index] < 50 && Controller.gem >= shop.coatPrices[index];
+            if (payWithGem)
+            {
+                Controller.gem -= shop.coatPrices[index];
+                PlayerPrefs.SetInt("gem", Controller.gem);
+                bool hasStoredCoats = PlayerPrefs.HasKey("CoatBot");
+                if (hasStoredCoats)
+                {
+                    Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
+                    shop.coatList = Controller.coatBot.ToList<int>();
+                    shop.coatList.Add(index);
+                    Controller.coatBot = shop.coatList.ToArray();
+                    PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
+                }
+                else
+                {
+                    shop.coatList.Add(index);
+                    Controller.coatBot = shop.coatList.ToArray();
+                    PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
+                }
+                PlayerPrefs.Save();
+                base.gameObject.SetActive(false);
+                Controller.instance.PlayCoinSd();
+                shop.SetCoinGemShop();
+            }
+            else
+            {
+                // Reached when the price fits neither currency or the balance is too low.
+                shop.OpencoinStore();
+            }
+        }
+    }
+
+    private Shop shop;
+}
