@@ -19,8 +19,8 @@ public class girl13 : MonoBehaviour
 			this.streets = Resources.LoadAll<Sprite>("streets");
 			// Random.Range with int arguments excludes the upper bound, so the index is always
 			// valid as long as the folder holds at least one sprite.
-			int bedroomIndex = Random.Range(0, this.bedRooms.Length);
-			int streetIndex = Random.Range(0, this.streets.Length);
+			int bedroomIndex = UnityEngine.Random.Range(0, this.bedRooms.Length);
+			int streetIndex = UnityEngine.Random.Range(0, this.streets.Length);
 			this.bedroom.GetComponent<SpriteRenderer>().sprite = this.bedRooms[bedroomIndex];
 			this.street.GetComponent<SpriteRenderer>().sprite = this.streets[streetIndex];
 			// The starting position is recorded before any movement, so the restyle slide in
