@@ -15,6 +15,8 @@ public static class Scenes
     public static void Register()
     {
         Engine.Scenes["Menu"] = Menu;
+        Engine.Scenes["IntroSC"] = IntroSC;
+        for (int level = 1; level <= 35; level++) Engine.Scenes["VSMode" + level] = VSMode;
         UnityPurchasing.Catalog[Purchaser.pack20] = "$1.99";
         UnityPurchasing.Catalog[Purchaser.pack50] = "$4.99";
         UnityPurchasing.Catalog[Purchaser.pack100] = "$9.99";
@@ -161,7 +163,7 @@ public static class Scenes
 
     static void Chat(Controller c, GameObject parent, UnityAction next)
     {
-        c.chatBd = Button("chatBd", parent, next, false);
+        c.chatBd = Button("chatBd", parent, next, parent != null);
         c.girlnameText = Text("girlnameText", c.chatBd);
         c.speechText = Text("speechText", c.chatBd);
     }

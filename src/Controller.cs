@@ -153,6 +153,9 @@ public class Controller : MonoBehaviour {
 			}
 			
 		}
+		if (SceneManager.GetActiveScene ().name == "IntroSC") {
+			StartCoroutine (ShowIntroSpeech ());
+		}
 	}
 	/// <summary>
 	/// Each frame, advances every open score board's displayed number toward its target. A larger

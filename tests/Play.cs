@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,6 +13,13 @@ using Xunit;
 public static class Play
 {
     static StringWriter output = new StringWriter();
+
+    // The game's static fields as a fresh start has them.
+    static readonly (FieldInfo field, object value)[] firstStatics = typeof(Controller).Assembly.GetTypes()
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => { RuntimeHelpers.RunClassConstructor(t.TypeHandle); return t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic); })
+        .Where(f => !f.IsLiteral && !f.IsInitOnly)
+        .Select(f => (f, f.GetValue(null))).ToArray();
 
     static Play() => Scenes.Register();
 
@@ -26,12 +34,7 @@ public static class Play
     /// <summary>Ends the game and starts it again at the scene: only what was saved remains.</summary>
     public static void Restart(string scene)
     {
-        foreach (var type in typeof(Controller).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
-        {
-            foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                field.SetValue(null, null);
-            type.TypeInitializer?.Invoke(null, null);
-        }
+        foreach (var (field, value) in firstStatics) field.SetValue(null, value);
         AudioListener.volume = 1f;
         output = new StringWriter();
         Engine.Out = output;
