@@ -16,6 +16,7 @@ public static class Scenes
     {
         Engine.Scenes["Menu"] = Menu;
         Engine.Scenes["IntroSC"] = IntroSC;
+        Engine.Scenes["Shop"] = Shop;
         for (int level = 1; level <= 35; level++) Engine.Scenes["VSMode" + level] = VSMode;
         UnityPurchasing.Catalog[Purchaser.pack20] = "$1.99";
         UnityPurchasing.Catalog[Purchaser.pack50] = "$4.99";

@@ -317,28 +317,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 22 && i <= 28)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 29 && i <= 37)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -360,21 +360,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 29 && i <= 37)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -396,14 +396,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -425,7 +425,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -466,35 +466,35 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV6";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV6";
                         }
                     }
                     if (i >= 17 && i <= 25)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV12";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV12";
                         }
                     }
                     if (i >= 26 && i <= 32)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV18";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV18";
                         }
                     }
                     if (i >= 33 && i <= 40)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV24";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV24";
                         }
                     }
                     if (i >= 41)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV30";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV30";
                         }
                     }
                 }
@@ -568,28 +568,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 19 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -612,21 +612,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -647,14 +647,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -675,7 +675,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -712,28 +712,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 19 && i <= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 27 && i <= 34)
                     {
                         if (c == i.ToString())
                         {
-                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 35)
                     {
                         if (c == i.ToString())
                         {
-                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Bag.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -805,28 +805,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 19 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -848,21 +848,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -883,14 +883,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -911,7 +911,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -949,28 +949,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 19 && i <= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 27 && i <= 34)
                     {
                         if (c == i.ToString())
                         {
-                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 35)
                     {
                         if (c == i.ToString())
                         {
-                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Shirt.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -1041,28 +1041,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 19 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 33)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1084,21 +1084,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 33)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1119,14 +1119,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1147,7 +1147,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1184,28 +1184,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 19 && i <= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 27 && i <= 33)
                     {
                         if (c == i.ToString())
                         {
-                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 34)
                     {
                         if (c == i.ToString())
                         {
-                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Pan.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -1276,28 +1276,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 19 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1319,21 +1319,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 27 && i <= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1354,14 +1354,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 35)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1382,7 +1382,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1419,28 +1419,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 19 && i <= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 27 && i <= 34)
                     {
                         if (c == i.ToString())
                         {
-                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 35)
                     {
                         if (c == i.ToString())
                         {
-                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Coat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -1511,28 +1511,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 22 && i <= 28)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 29 && i <= 37)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1554,21 +1554,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 29 && i <= 37)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1589,14 +1589,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 38)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1617,7 +1617,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1655,28 +1655,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 22 && i <= 28)
                     {
                         if (c == i.ToString())
                         {
-                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 29 && i <= 37)
                     {
                         if (c == i.ToString())
                         {
-                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 38)
                     {
                         if (c == i.ToString())
                         {
-                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Shoe.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -1747,28 +1747,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 17 && i <= 23)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 24 && i <= 29)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 30)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1790,21 +1790,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 24 && i <= 29)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 30)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1825,14 +1825,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 30)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1853,7 +1853,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -1890,28 +1890,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 17 && i <= 23)
                     {
                         if (c == i.ToString())
                         {
-                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 24 && i <= 29)
                     {
                         if (c == i.ToString())
                         {
-                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 30)
                     {
                         if (c == i.ToString())
                         {
-                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Neck.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -1982,28 +1982,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 18 && i <= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 26 && i <= 33)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2025,21 +2025,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 26 && i <= 33)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2060,14 +2060,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 34)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2088,7 +2088,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2125,28 +2125,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 18 && i <= 25)
                     {
                         if (c == i.ToString())
                         {
-                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 26 && i <= 33)
                     {
                         if (c == i.ToString())
                         {
-                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 34)
                     {
                         if (c == i.ToString())
                         {
-                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Ear.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -2217,28 +2217,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 16 && i <= 21)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 22 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 27)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2260,21 +2260,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 22 && i <= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 27)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2295,14 +2295,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 27)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2323,7 +2323,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2360,28 +2360,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 16 && i <= 21)
                     {
                         if (c == i.ToString())
                         {
-                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 22 && i <= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 27)
                     {
                         if (c == i.ToString())
                         {
-                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Hat.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -2452,28 +2452,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 14 && i <= 19)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 20 && i <= 24)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2495,21 +2495,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 20 && i <= 24)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2530,14 +2530,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2558,7 +2558,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2595,28 +2595,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 14 && i <= 19)
                     {
                         if (c == i.ToString())
                         {
-                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 20 && i <= 24)
                     {
                         if (c == i.ToString())
                         {
-                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 25)
                     {
                         if (c == i.ToString())
                         {
-                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Sock.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
@@ -2687,28 +2687,28 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                                 }
                             }
                             if (i >= 14 && i <= 19)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 20 && i <= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2730,21 +2730,21 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                                 }
                             }
                             if (i >= 20 && i <= 25)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2765,14 +2765,14 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                                 }
                             }
                             if (i >= 26)
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2793,7 +2793,7 @@ public class Shop : MonoBehaviour
                             {
                                 if (c == i.ToString())
                                 {
-                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                                    Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                                 }
                             }
                         }
@@ -2830,28 +2830,28 @@ public class Shop : MonoBehaviour
                     {
                         if (c == i.ToString())
                         {
-                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV8";
+                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
                     if (i >= 14 && i <= 19)
                     {
                         if (c == i.ToString())
                         {
-                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV15";
+                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
                     if (i >= 20 && i <= 25)
                     {
                         if (c == i.ToString())
                         {
-                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV22";
+                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
                     if (i >= 26)
                     {
                         if (c == i.ToString())
                         {
-                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>().text = "Unlock at LV29";
+                            Glass.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }
