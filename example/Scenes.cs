@@ -17,6 +17,7 @@ public static class Scenes
         Engine.Scenes["Menu"] = Menu;
         Engine.Scenes["IntroSC"] = IntroSC;
         Engine.Scenes["Shop"] = Shop;
+        Engine.Scenes["STList"] = STList;
         for (int level = 1; level <= 35; level++) Engine.Scenes["VSMode" + level] = VSMode;
         UnityPurchasing.Catalog[Purchaser.pack20] = "$1.99";
         UnityPurchasing.Catalog[Purchaser.pack50] = "$4.99";
@@ -147,6 +148,66 @@ public static class Scenes
             }
         }
         Button("shopCloseBtn", null, shop.CloseStore);
+    }
+
+    /// <summary>The level map: 35 levels up a scrolling map, the level popup and the events list.</summary>
+    static void STList()
+    {
+        Controller c = NewController();
+        CoinStore(c);
+        Button("backBtn", null, c.QuitList);
+        eventsc map = Obj("eventsc", null).AddComponent<eventsc>();
+        c.coinBd = Obj("coinBd", null);
+        c.coinText = map.coinText = Text("coinText", c.coinBd);
+        c.gemText = map.gemText = Text("gemText", c.coinBd);
+        Button("coinBtn", c.coinBd, c.ShowCoinBoard);
+        map.levelImg = new Sprite("levelImg");
+        map.storyLevels = Obj("storyLevels", null);
+        for (int level = 1; level <= 35; level++)
+        {
+            GameObject spotOn = Obj(level.ToString(), map.storyLevels);
+            spotOn.transform.localPosition = new Vector3(level % 2 == 0 ? 200f : -200f, level * 150f, 0f);
+            Obj("marker", spotOn, false).AddComponent<Image>().sprite = new Sprite("marker");
+            GameObject button = Button("btn", spotOn, null);
+            button.AddComponent<Image>().sprite = new Sprite("levelLocked");
+            Obj("num", button, false).AddComponent<TextMeshProUGUI>();
+        }
+        map.spot = Obj("spot", null);
+        map.spot.transform.localPosition = new Vector3(-205f, 270f, 0f);
+        Button("eventsBtn", null, () => map.ShowEventUI(false));
+        map.eventList = Obj("eventList", null, false);
+        map.styleList = Obj("styleList", map.eventList);
+        GameObject events = Obj("buttons", Obj("content", map.styleList));
+        for (int e = 1; e <= 30; e++)
+        {
+            GameObject button = Button(e.ToString(), events, null);
+            Text("number", button);
+            Text("style", button);
+            Text("girl", button);
+        }
+        Button("closeListBtn", map.eventList, () => map.ShowEventUI(true));
+        map.StoryPop = Obj("StoryPop", null, false);
+        GameObject pop = Obj("panel", map.StoryPop);
+        Text("levelText", pop);
+        Obj("frame", pop);
+        Obj("ribbon", pop);
+        Text("storyText", pop);
+        Obj("star1", pop);
+        Obj("star2", pop);
+        Obj("star3", pop);
+        Obj("rivalImg", pop).AddComponent<Image>();
+        map.playBtn = Button("playBtn", pop, null);
+        Button("closePopBtn", pop, map.CloseStoryPop);
+        GameObject camera = Obj("Main Camera", null);
+        camera.transform.localPosition = new Vector3(0f, 0f, -10f);
+        camera.AddComponent<Camera>();
+        cameramv mover = camera.AddComponent<cameramv>();
+        mover.spot = map.spot;
+        mover.eventList = map.eventList;
+        mover.storyPop = map.StoryPop;
+        mover.levelBtns = map.storyLevels;
+        mover.minCamPos = new Vector3(0f, 0f, -10f);
+        mover.maxCamPos = new Vector3(0f, 8f, -10f);
     }
 
     // ---- parts that several scenes share ----

@@ -27,7 +27,7 @@ namespace UnityEngine
         internal static string activeScene = string.Empty, pendingLoad, building;
         static readonly List<Routine> routines = new List<Routine>();
         static double time;
-        static long frame;
+        static long frame, frameEnds;
 
         public static IEnumerable<GameObject> Objects => objects.ToList();
         internal static void Print(string line) => Out.WriteLine(line);
@@ -60,8 +60,7 @@ namespace UnityEngine
             WakeAndStart();
             foreach (var behaviour in Running()) Call(behaviour, "FixedUpdate");
             foreach (var behaviour in Running()) Call(behaviour, "Update");
-            foreach (var routine in routines.ToList()) Step(routine);
-            routines.RemoveAll(r => r.handle.done);
+            StepRoutines();
             EndOfFrame();
             Input.heldBefore = Input.held;
         }
@@ -129,6 +128,16 @@ namespace UnityEngine
             try { build(); }
             finally { building = null; }
             WakeAndStart();
+            StepRoutines();
+        }
+
+        /// <summary>Runs the coroutines, then ends the frame for those that wait for its end.</summary>
+        static void StepRoutines()
+        {
+            foreach (var routine in routines.ToList()) Step(routine);
+            frameEnds++;
+            foreach (var routine in routines.ToList()) Step(routine);
+            routines.RemoveAll(r => r.handle.done);
         }
 
         static void EndOfFrame()
@@ -195,6 +204,10 @@ namespace UnityEngine
                         break;
                     case AsyncOperation op: routine.ready = () => op.isDone; break;
                     case Coroutine other: routine.ready = () => other.done; break;
+                    case WaitForEndOfFrame:
+                        long end = frameEnds;
+                        routine.ready = () => frameEnds > end;
+                        break;
                     default: routine.ready = () => frame > yieldFrame; break;
                 }
             }

@@ -37,4 +37,14 @@ public class CoinStoreTests
         Assert.Equal("", Play.Text("NotEText"));
         Assert.False(PlayerPrefs.HasKey("coin"));
     }
+
+    [Fact]
+    public void TheMapsCoinStoreRefreshesTheMapsBalance()
+    {
+        Play.NewPlayer("STList");
+        Play.Do("tap coinBtn");
+        Assert.False(Play.Shown("coinBd"));
+        Play.Do("tap exchange10Btn", "tap coinCloseBtn");
+        Assert.Equal(("420000", "0"), (Play.Text("coinBd/coinText"), Play.Text("coinBd/gemText")));
+    }
 }

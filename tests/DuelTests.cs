@@ -31,7 +31,8 @@ public class DuelTests
         Play.Do("tap coatList/items/1", "tap SShBtn", "wait 31");
         Assert.Equal("YOU WIN", Play.Text("resultText"));
         Assert.Equal(205000, PlayerPrefs.GetInt("coin"));
-        Assert.Contains("STList", Play.Do("tap claimBtn", "wait 11"));
+        Play.Do("tap claimBtn", "wait 11");
+        Assert.Equal("STList", Play.Scene);
         Assert.Equal(new[] { 1, 2 }, PlayerPrefsX.GetIntArray("LVUnlocked"));
     }
 
@@ -41,7 +42,8 @@ public class DuelTests
         DressUp("VSMode1");
         Play.Do("tap SShBtn", "wait 31");
         Assert.Equal("YOU LOSE", Play.Text("resultText"));
-        Assert.Contains("STList", Play.Do("tap closeBtn", "wait 12"));
+        Play.Do("tap closeBtn", "wait 12");
+        Assert.Equal("STList", Play.Scene);
         Assert.False(PlayerPrefs.HasKey("LVUnlocked"));
         Assert.False(PlayerPrefs.HasKey("coin"));
 
@@ -90,7 +92,8 @@ public class DuelTests
         DressUp("VSMode1");
         Play.Do("tap exitBtn");
         Assert.False(Play.Shown("mainPanel"));
-        Assert.Contains("STList", Play.Do("tap yesBtn", "wait 2.6"));
+        Play.Do("tap yesBtn", "wait 2.6");
+        Assert.Equal("STList", Play.Scene);
     }
 
     [Fact]

@@ -59,6 +59,7 @@ public class MenuTests
 
         PlayerPrefsX.SetIntArray("LVUnlocked", new[] { 1, 2 });
         Play.Restart("Menu");
-        Assert.Contains("STList", Play.Do("tap playBtn", "wait 2.1"));
+        Play.Do("tap playBtn", "wait 2.1");
+        Assert.Equal("STList", Play.Scene);
     }
 }
