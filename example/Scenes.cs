@@ -18,6 +18,11 @@ public static class Scenes
         Engine.Scenes["IntroSC"] = IntroSC;
         Engine.Scenes["Shop"] = Shop;
         Engine.Scenes["STList"] = STList;
+        for (int number = 1; number <= 30; number++)
+        {
+            int scene = number;
+            Engine.Scenes["Event" + scene] = () => Event(scene);
+        }
         for (int level = 1; level <= 35; level++) Engine.Scenes["VSMode" + level] = VSMode;
         UnityPurchasing.Catalog[Purchaser.pack20] = "$1.99";
         UnityPurchasing.Catalog[Purchaser.pack50] = "$4.99";
@@ -208,6 +213,68 @@ public static class Scenes
         mover.levelBtns = map.storyLevels;
         mover.minCamPos = new Vector3(0f, 0f, -10f);
         mover.maxCamPos = new Vector3(0f, 8f, -10f);
+    }
+
+    static readonly string[] eventLists = { "hair", "shirt", "pant", "coat", "shoe", "bag", "ear", "neck", "hat", "glass", "sock" };
+
+    /// <summary>How many items girlK's scores index in each of eventLists.</summary>
+    static readonly int[,] eventItems =
+    {
+        { 9, 9, 9, 7, 9, 9, 8, 8, 8, 0, 7 }, { 9, 9, 9, 8, 9, 8, 8, 6, 6, 6, 0 }, { 9, 9, 9, 8, 9, 7, 8, 6, 6, 6, 0 },
+        { 9, 9, 9, 6, 9, 7, 8, 7, 6, 6, 0 }, { 9, 9, 9, 7, 9, 8, 8, 8, 7, 6, 0 }, { 9, 9, 9, 8, 9, 8, 8, 7, 5, 6, 0 },
+        { 9, 9, 9, 7, 9, 8, 8, 6, 6, 6, 0 }, { 9, 9, 9, 9, 9, 8, 8, 7, 6, 6, 0 }, { 9, 9, 9, 7, 9, 8, 8, 7, 6, 0, 6 },
+        { 9, 9, 9, 7, 9, 8, 8, 8, 6, 6, 0 }, { 9, 9, 9, 8, 9, 8, 8, 6, 6, 6, 0 }, { 9, 9, 9, 6, 9, 8, 8, 6, 6, 6, 0 },
+        { 9, 9, 9, 8, 9, 8, 8, 6, 6, 6, 0 }, { 9, 9, 9, 7, 9, 8, 8, 6, 6, 6, 0 }, { 9, 9, 9, 5, 9, 8, 8, 6, 6, 6, 0 },
+    };
+
+    /// <summary>Dress-up event N, driven by girlK: K is N, or N - 15 from Event16 on.</summary>
+    static void Event(int number)
+    {
+        int k = number > 15 ? number - 15 : number;
+        Controller c = NewController();
+        GameObject exitBtn = ExitBoard(c, c.Exit2Menu);
+        Type script = typeof(Controller).Assembly.GetType("girl" + k);
+        object girl = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(Obj("girl" + k, null), null);
+        GameObject model = Obj("Girl", null);
+        model.transform.localPosition = new Vector3(-3f, 0f, 74f);
+        foreach (string part in new[] { "Hair", "Shirt", "Pan", "Coat", "Shoe", "Bag", "Ear", "Neck", "Hat", "Sock", "Glass" })
+            Renderer(part, model);
+        Set(girl, "Girl", model);
+        Set(girl, "street", Renderer("street", null));
+        Set(girl, "bedroom", Renderer("bedroom", null));
+        GameObject bar = Obj("mainBar", null);
+        Set(girl, "mainBar", bar);
+        Set(girl, "exitBtn", exitBtn);
+        Set(girl, "nextBtn", Button("nextBtn", null, null));
+        Set(girl, "restyleBtn", Button("restyleBtn", null, null, false));
+        Set(girl, "showBtn", Button("showBtn", null, null, false));
+        Set(girl, "backCBtn", Button("backCBtn", null, null, false));
+        GameObject menuList = Obj("menuList", bar);
+        GameObject menu = Obj("menu", menuList);
+        GameObject itemList = Obj("itemList", bar);
+        Set(girl, "menuList", menuList);
+        Set(girl, "itemList", itemList);
+        for (int i = 0; i < eventLists.Length; i++)
+        {
+            string name = eventLists[i];
+            bool switchOff = i == 3 || i >= 5;
+            Button(name + "Menu", menu, null);
+            GameObject list = Obj(name + "List", itemList);
+            Set(girl, name + "List", list);
+            ToggleGroup group = Items(list, eventItems[k - 1, i], switchOff, i <= 5, null);
+            if (switchOff) Set(girl, name + "Gp", group);
+        }
+        GameObject result = Obj("resultBd", null, false);
+        Set(girl, "resultBd", result);
+        Set(girl, "scoreText", Text("scoreText", result));
+        Set(girl, "starText", Text("starText", result));
+        GameObject gems = Obj("gemReward", result, false);
+        Set(girl, "gemReward", gems);
+        Set(girl, "gemText", Text("gemText", gems));
+        GameObject coins = Obj("coinReward", result, false);
+        Set(girl, "coinReward", coins);
+        Set(girl, "coinText", Text("coinText", coins));
+        Button("claimBtn", result, null);
     }
 
     // ---- parts that several scenes share ----

@@ -684,8 +684,10 @@ public class girl1 : MonoBehaviour
 		restyleBtn.SetActive (true);
 		// GameObject.Find only finds active objects, so each button is looked up after
 		// SetActive(true).
+		GameObject.Find ("restyleBtn").GetComponent<Button> ().onClick.RemoveListener (ReStyleGirl);
 		GameObject.Find ("restyleBtn").GetComponent<Button> ().onClick.AddListener (ReStyleGirl);
 		showBtn.SetActive (true);
+		GameObject.Find ("showBtn").GetComponent<Button>().onClick.RemoveListener (ShowTime);
 		GameObject.Find ("showBtn").GetComponent<Button>().onClick.AddListener (ShowTime);
 
 	}

@@ -816,11 +816,13 @@ public class girl10 : MonoBehaviour
         moven = true;
         yield return new WaitForSeconds(1.0f);
         restyleBtn.SetActive(true);
-        // The button must be activated before it is looked up by name, or Find returns null. A
-        // listener is added on every preview.
+        // The button must be activated before it is looked up by name, or Find returns null.
+        // Removing before adding keeps one listener per button.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
         // The same ordering applies here: showBtn is made active first so that Find can see it.
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

@@ -645,10 +645,12 @@ public class girl11 : MonoBehaviour
         yield return new WaitForSeconds(1);
         restyleBtn.SetActive(true);
         // The buttons are looked up by name after SetActive(true), because GameObject.Find only
-        // returns active objects. Each preview adds one more listener, so repeated previews make
-        // ReStyleGirl and ShowTime fire several times per click.
+        // returns active objects. Removing before adding keeps one listener per
+        // button, so ReStyleGirl and ShowTime fire once per click.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

@@ -772,15 +772,17 @@ public class girl12 : MonoBehaviour
 
     /// <summary>
     /// The one-second wait gives the walk-in time to finish before the buttons appear. Find only
-    /// works once the button has just been activated, and each preview adds another listener.
+    /// works once the button has just been activated, and removing before adding keeps one listener.
     /// </summary>
     IEnumerator ShowPreview()
     {
         moven = true;
         yield return new WaitForSeconds(1f);
         restyleBtn.SetActive(true);
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

@@ -772,8 +772,10 @@ public class girl13 : MonoBehaviour
 			this.restyleBtn.SetActive(true);
 			// GameObject.Find only finds active objects, so the button has to be activated on the
 			// line before this lookup.
+			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.ReStyleGirl));
 			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(new UnityAction(this.ReStyleGirl));
 			this.showBtn.SetActive(true);
+			GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.ShowTime));
 			GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(new UnityAction(this.ShowTime));
 			yield break;
 		}

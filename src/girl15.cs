@@ -745,10 +745,12 @@ public class girl15 : MonoBehaviour
         moven = true;
         yield return new WaitForSeconds(1);
         restyleBtn.SetActive(true);
-        // A listener is added on each preview, so repeated previews stack handlers on these
+        // Removing before adding keeps one handler on each of these
         // buttons.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
     public void ReStyleGirl()

@@ -845,9 +845,11 @@ public class girl2 : MonoBehaviour
 
         restyleBtn.SetActive(true);
         // The button must be active before GameObject.Find can see it, so this has to follow
-        // SetActive(true). A listener is added each time a preview runs.
+        // SetActive(true). Removing before adding keeps one listener per button.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

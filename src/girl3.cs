@@ -826,10 +826,12 @@ public class girl3 : MonoBehaviour
         moven = true;
         yield return new WaitForSeconds(1f);
         // GameObject.Find only returns active objects, so each button is activated before it is
-        // looked up. Each preview adds one more listener to each button.
+        // looked up. Removing before adding keeps one listener per button.
         restyleBtn.SetActive(true);
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
     public void ReStyleGirl()

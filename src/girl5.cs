@@ -572,9 +572,11 @@ public class girl5 : MonoBehaviour
         restyleBtn.SetActive(true);
 
         // Listeners are found by object name after activation, since Find skips inactive objects.
-        // Each preview adds one more listener.
+        // Removing before adding keeps one listener per button.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

@@ -734,8 +734,10 @@ public class girl6 : MonoBehaviour
         restyleBtn.SetActive(true);
          // The listener is attached through Find after SetActive(true), because Find only returns
          // active objects.
+         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
          GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+         GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
          GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
     public void ReStyleGirl()

@@ -758,8 +758,10 @@ public class girl7 : MonoBehaviour
         restyleBtn.SetActive(true);
         // GameObject.Find does not return inactive objects, so the button must be activated on the
         // previous line before it can be found here.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 

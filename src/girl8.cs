@@ -793,9 +793,11 @@ public class girl8 : MonoBehaviour
         yield return new WaitForSeconds(1);
         restyleBtn.SetActive(true);
         // GameObject.Find only finds active objects, so the button must be activated on the line
-        // above. Each preview adds another listener.
+        // above. Removing before adding keeps one listener per button.
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
     public void ReStyleGirl()

@@ -855,15 +855,17 @@ public class girl9 : MonoBehaviour
 
     /// <summary>
     /// Buttons are looked up by name after activation because GameObject.Find skips inactive
-    /// objects; each preview adds another listener to them.
+    /// objects; removing before adding keeps one listener on each.
     /// </summary>
     IEnumerator ShowPreview()
     {
         moven = true;
         yield return new WaitForSeconds(1f);
         restyleBtn.SetActive(true);
+        GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(ReStyleGirl);
         GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(ReStyleGirl);
         showBtn.SetActive(true);
+        GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(ShowTime);
         GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(ShowTime);
     }
 
@@ -1157,8 +1159,8 @@ public class girl9 : MonoBehaviour
     IEnumerator BackEventState()
     {
 
-        // Only scenes "Event1" to "Event19" match; in "Event24" nothing is unlocked here.
-        for (int i = 1; i < 20; i++)
+        // Scenes "Event1" to "Event29" are checked; finishing event i unlocks i + 1.
+        for (int i = 1; i < 30; i++)
         {
             string eventName = "Event" + i.ToString();
             if (SceneManager.GetActiveScene().name == eventName)
