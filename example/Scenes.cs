@@ -18,6 +18,7 @@ public static class Scenes
         Engine.Scenes["IntroSC"] = IntroSC;
         Engine.Scenes["Shop"] = Shop;
         Engine.Scenes["STList"] = STList;
+        Engine.Scenes["VSModeWin"] = VSModeWin;
         for (int number = 1; number <= 30; number++)
         {
             int scene = number;
@@ -49,6 +50,15 @@ public static class Scenes
     {
         Controller c = NewController();
         Chat(c, null, c.IntroSpeech);
+    }
+
+    /// <summary>The ending, after the last level.</summary>
+    static void VSModeWin()
+    {
+        Controller c = NewController();
+        Chat(c, null, c.WinThankNote);
+        c.BackBtn = Button("BackBtn", null, c.QuitList, false);
+        c.gameBtn = Button("gameBtn", null, c.MoreGames, false);
     }
 
     static readonly (string name, int items, bool switchOff)[] duelLists =

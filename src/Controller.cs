@@ -156,6 +156,9 @@ public class Controller : MonoBehaviour {
 		if (SceneManager.GetActiveScene ().name == "IntroSC") {
 			StartCoroutine (ShowIntroSpeech ());
 		}
+		if (SceneManager.GetActiveScene ().name == "VSModeWin") {
+			StartCoroutine (ShowWinChat ());
+		}
 	}
 	/// <summary>
 	/// Each frame, advances every open score board's displayed number toward its target. A larger

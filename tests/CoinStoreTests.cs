@@ -5,8 +5,8 @@ public class CoinStoreTests
 {
     static void OpenStore(bool newPlayer)
     {
-        if (newPlayer) Play.NewPlayer("VSMode1"); else Play.Restart("VSMode1");
-        Play.Do("wait 1.1", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "wait 6.1", "tap coinBtn");
+        Play.DressUp("VSMode1", newPlayer);
+        Play.Do("tap coinBtn");
     }
 
     [Fact]
@@ -19,8 +19,7 @@ public class CoinStoreTests
         Assert.True(Play.Shown("Girl"));
         Assert.Equal(("300000", "5"), (Play.Text("coinText"), Play.Text("gemText")));
 
-        Play.Restart("VSMode1");
-        Play.Do("wait 1.1", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "wait 6.1");
+        Play.DressUp("VSMode1", newPlayer: false);
         Assert.Equal(("300000", "5"), (Play.Text("coinText"), Play.Text("gemText")));
     }
 

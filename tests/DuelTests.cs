@@ -3,13 +3,6 @@ using Xunit;
 
 public class DuelTests
 {
-    /// <summary>Loads the level, taps through the rival's chat and waits for the dress-up.</summary>
-    static void DressUp(string level, bool newPlayer = true)
-    {
-        if (newPlayer) Play.NewPlayer(level); else Play.Restart(level);
-        Play.Do("wait 1.1", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "wait 6.1");
-    }
-
     [Fact]
     public void TheIntroLeadsToLevelOne()
     {
@@ -25,7 +18,7 @@ public class DuelTests
     [Fact]
     public void AWonLevelPaysAndUnlocksTheNext()
     {
-        DressUp("VSMode1");
+        Play.DressUp("VSMode1");
         Assert.Equal("01", Play.Text("levelText"));
         Assert.Equal("VS Mary", Play.Text("VSText"));
         Play.Do("tap coatList/items/1", "tap SShBtn", "wait 31");
@@ -39,7 +32,7 @@ public class DuelTests
     [Fact]
     public void ALostLevelAndATieUnlockNothing()
     {
-        DressUp("VSMode1");
+        Play.DressUp("VSMode1");
         Play.Do("tap SShBtn", "wait 31");
         Assert.Equal("YOU LOSE", Play.Text("resultText"));
         Play.Do("tap closeBtn", "wait 12");
@@ -50,7 +43,7 @@ public class DuelTests
         // Coat 10 and hat 10 bring the player to 12722, the rival's total on level 4.
         PlayerPrefsX.SetIntArray("CoatBot", new[] { 10 });
         PlayerPrefsX.SetIntArray("HatBot", new[] { 10 });
-        DressUp("VSMode4", newPlayer: false);
+        Play.DressUp("VSMode4", newPlayer: false);
         Play.Do("tap coatBtn", "tap coatList/items/10", "tap BackLBtn", "tap hatBtn", "tap hatList/items/10", "tap BackLBtn");
         Assert.Equal(12722, Controller.instance.TotalP);
         Play.Do("tap SShBtn", "wait 31");
@@ -63,7 +56,7 @@ public class DuelTests
     [Fact]
     public void CheckPointsSumsTheOutfitAndAnEmptiedOptionalListFallsBackToItemZero()
     {
-        DressUp("VSMode1");
+        Play.DressUp("VSMode1");
         Controller c = Controller.instance;
         Assert.Equal((1516, 1495, 1798, 4809), (c.StyleP, c.PersonP, c.CombineP, c.TotalP));
         Play.Do("tap coatList/items/1", "wait 0.1");
@@ -79,7 +72,7 @@ public class DuelTests
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefsX.SetIntArray("HairBot", new[] { 5 });
-        DressUp("VSMode1", newPlayer: false);
+        Play.DressUp("VSMode1", newPlayer: false);
         Play.Do("tap hairBtn");
         Assert.True(Play.Shown("hairList/items/1"));
         Assert.False(Play.Shown("hairList/items/2"));
@@ -89,7 +82,7 @@ public class DuelTests
     [Fact]
     public void TheExitBoardLeadsBackToTheMap()
     {
-        DressUp("VSMode1");
+        Play.DressUp("VSMode1");
         Play.Do("tap exitBtn");
         Assert.False(Play.Shown("mainPanel"));
         Play.Do("tap yesBtn", "wait 2.6");
@@ -101,11 +94,11 @@ public class DuelTests
     {
         PlayerPrefs.DeleteAll();
         PlayerPrefs.SetInt("play", 2);
-        DressUp("VSMode1", newPlayer: false);
+        Play.DressUp("VSMode1", newPlayer: false);
         Play.Do("tap SShBtn", "wait 31");
         Assert.DoesNotContain("ad: ", Play.Do("tap closeBtn", "wait 12"));
         Assert.Equal(3, PlayerPrefs.GetInt("play"));
-        DressUp("VSMode1", newPlayer: false);
+        Play.DressUp("VSMode1", newPlayer: false);
         Play.Do("tap SShBtn", "wait 31");
         Assert.Contains("ad: ", Play.Do("tap closeBtn", "wait 12"));
         Assert.Equal(1, PlayerPrefs.GetInt("play"));

@@ -49,6 +49,13 @@ public static class Play
         return output.ToString().Substring(start);
     }
 
+    /// <summary>Loads a duel level, taps through the rival's chat and waits for the dress-up.</summary>
+    public static void DressUp(string level, bool newPlayer = true)
+    {
+        if (newPlayer) NewPlayer(level); else Restart(level);
+        Do("wait 1.1", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "wait 6.1");
+    }
+
     public static string Scene => SceneManager.GetActiveScene().name;
     public static bool Shown(string path) => GameObject.Find(path) != null;
     public static string Text(string path) => GameObject.Find(path).GetComponent<TextMeshProUGUI>().text;

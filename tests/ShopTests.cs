@@ -11,8 +11,8 @@ public class ShopTests
             PlayerPrefs.DeleteAll();
             PlayerPrefsX.SetIntArray("LVUnlocked", new[] { 1, 2, 3, 4, 5, 6, 7, 8 });
         }
-        Play.Restart("VSMode1");
-        Play.Do("wait 1.1", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "tap chatBd", "wait 6.1", "tap shopBtn", "wait 0.1");
+        Play.DressUp("VSMode1", newPlayer: false);
+        Play.Do("tap shopBtn", "wait 0.1");
     }
 
     [Fact]
