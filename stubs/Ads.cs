@@ -1,6 +1,5 @@
 // Stand-in for the two ad services (GoogleMobileAds.Api and UnityEngine.Advertisements): they
 // initialize and load at once, and showing an ad prints which service showed it. No real ad.
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -12,13 +11,10 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
-        public readonly Dictionary<string, string> extras = new Dictionary<string, string>();
-
         public class Builder
         {
-            readonly AdRequest request = new AdRequest();
-            public Builder AddExtra(string key, string value) { request.extras[key] = value; return this; }
-            public AdRequest Build() => request;
+            public Builder AddExtra(string key, string value) => this;
+            public AdRequest Build() => new AdRequest();
         }
     }
 

@@ -22,7 +22,6 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-        internal static readonly List<string> loadedScenes = new List<string>();
         internal static readonly List<AsyncOperation> pending = new List<AsyncOperation>();
         internal static string activeScene = string.Empty, pendingLoad, building;
         static readonly List<Routine> routines = new List<Routine>();
@@ -119,10 +118,8 @@ namespace UnityEngine
                 objects.Clear();
                 behaviours.Clear();
                 routines.Clear();
-                loadedScenes.Clear();
                 activeScene = name;
             }
-            loadedScenes.Add(name);
             Print("scene: " + name);
             building = name;
             try { build(); }
@@ -150,7 +147,6 @@ namespace UnityEngine
                     foreach (var go in objects.Where(o => o.scene == op.sceneName)) go.destroyed = true;
                     objects.RemoveAll(o => o.destroyed);
                     behaviours.RemoveAll(b => !b);
-                    loadedScenes.Remove(op.sceneName);
                 }
                 else Load(op.sceneName, true);
                 op.isDone = true;

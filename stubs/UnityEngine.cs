@@ -16,7 +16,6 @@ namespace UnityEngine
         public virtual string name { get => objectName; set => objectName = value; }
         internal virtual bool alive => true;
         public static implicit operator bool(Object o) => o is not null && o.alive;
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
@@ -222,7 +221,6 @@ namespace UnityEngine
     public sealed class Camera : Behaviour
     {
         public const float pixelWidth = 1080f, pixelHeight = 1920f;
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public static Camera main => Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 
