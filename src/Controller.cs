@@ -103,6 +103,10 @@ public class Controller : MonoBehaviour {
 		if (PlayerPrefs.HasKey ("noads")) {
 			noads = PlayerPrefs.GetInt ("noads");
 		}
+		if (PlayerPrefs.HasKey ("GameSound")) {
+			mute = PlayerPrefs.GetInt ("GameSound") == 0;
+			AudioListener.volume = mute ? 0f : 1f;
+		}
 	}
 	void Start() {
 		//ad

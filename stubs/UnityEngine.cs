@@ -249,7 +249,10 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        public void PlayOneShot(AudioClip clip) => Engine.Print("sound: " + clip?.name);
+        public void PlayOneShot(AudioClip clip)
+        {
+            if (AudioListener.volume > 0f) Engine.Print("sound: " + clip?.name);
+        }
     }
 
     public static class AudioListener

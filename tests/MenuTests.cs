@@ -16,8 +16,15 @@ public class MenuTests
         Assert.False(Play.Shown("setBd"));
 
         Play.Restart("Menu");
-        Play.Do("tap settingBtn");
+        Assert.DoesNotContain("sound:", Play.Do("tap settingBtn"));
         Assert.Equal("SOUND OFF", Play.Text("soundText"));
+        Play.Do("tap soundBtn");
+        Assert.Equal("SOUND ON", Play.Text("soundText"));
+        Assert.Contains("sound: clicksd", Play.Do("tap setCloseBtn"));
+
+        Play.Restart("Menu");
+        Assert.Contains("sound: clicksd", Play.Do("tap settingBtn"));
+        Assert.Equal("SOUND ON", Play.Text("soundText"));
     }
 
     [Fact]
