@@ -111,7 +111,7 @@ public class Controller : MonoBehaviour {
 	void Start() {
 		//ad
 		if (Advertisement.isSupported) {
-			Advertisement.Initialize (gameId, true);
+			Advertisement.Initialize (gameId, false);
 		}
 		// The interstitial is requested once per scene, so later IsLoaded checks only see this
 		// load.

@@ -450,51 +450,49 @@ public class Shop : MonoBehaviour
             }
             else if (!PlayerPrefs.HasKey("LVUnlocked"))
             {
-                // With no saved levels, hair uses a different table from the branch above: 2–9
-                // open, then hints for levels 6, 12, 18, 24 and 30 over 10–16, 17–25, 26–32, 33–40
-                // and 41 and above.
+                // With no saved levels, hair uses the first-tier bands above.
                 for (int i = 2; i < HairSPanel.transform.GetChild(0).transform.childCount + 2; i++)
                 {
-                    if (i <= 9)
+                    if (i <= 10)
                     {
                         if (c == i.ToString())
                         {
                             Hair.transform.GetChild(4).gameObject.SetActive(false);
                         }
                     }
-                    if (i >= 10 && i <= 16)
+                    if (i >= 11 && i <= 21)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV6";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV8";
                         }
                     }
-                    if (i >= 17 && i <= 25)
+                    if (i >= 22 && i <= 28)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV12";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV15";
                         }
                     }
-                    if (i >= 26 && i <= 32)
+                    if (i >= 29 && i <= 37)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV18";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV22";
                         }
                     }
-                    if (i >= 33 && i <= 40)
+                    if (i >= 38 && i <= 40)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV24";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                     if (i >= 41)
                     {
                         if (c == i.ToString())
                         {
-                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV30";
+                            Hair.transform.GetChild(4).GetComponentInChildren<TextMeshProUGUI>(true).text = "Unlock at LV29";
                         }
                     }
                 }

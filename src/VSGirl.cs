@@ -1907,7 +1907,7 @@ public class VSGirl : MonoBehaviour
         }
         else if (allnecks[25].isOn)
         {
-            Controller.instance.NeckP = new int[] { 20778, 215838, 22937 };
+            Controller.instance.NeckP = new int[] { 20778, 21583, 22937 };
         }
         else if (allnecks[26].isOn)
         {
@@ -2463,6 +2463,10 @@ public class VSGirl : MonoBehaviour
         else if (allglasses[21].isOn)
         {
             Controller.instance.GlassP = new int[] { 3792, 4016, 3953 };
+        }
+        else if (allglasses[22].isOn)
+        {
+            Controller.instance.GlassP = new int[] { 4290, 4424, 4190 };
         }
         else if (allglasses[23].isOn)
         {

@@ -20,6 +20,7 @@ public class cameramv : MonoBehaviour {
     public float speed = 2f;
     public float SmoothTimeX = 1f;
     private bool flag;
+    private bool pressed;
     private bool spotmove;
     private Vector3 hit_position = Vector3.zero;
     private Vector3 current_position = Vector3.zero;
@@ -90,10 +91,13 @@ public class cameramv : MonoBehaviour {
         }
         else {
 
-            if (Input.GetMouseButtonDown (0)) {
+            // A press is caught on the first physics step that sees the button held, since a
+            // step may not run on the frame the press begins.
+            if (Input.GetMouseButton (0) && !pressed) {
                 hit_position = Input.mousePosition;
                 camera_position = transform.position;
             }
+            pressed = Input.GetMouseButton (0);
 
             if (Input.GetMouseButton (0)) {
                 current_position = Input.mousePosition;

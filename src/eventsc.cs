@@ -106,6 +106,7 @@ public class eventsc : MonoBehaviour {
                 btn.transform.GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (btn.name).ToString ("00");
                 btn.transform.GetChild (1).GetComponent<TextMeshProUGUI> ().text = styleNames[int.Parse (btn.name)];
                 btn.transform.GetChild (2).GetComponent<TextMeshProUGUI> ().text = girlNames[int.Parse (btn.name)];
+                btn.onClick.RemoveAllListeners ();
                 btn.onClick.AddListener (delegate {
                     StartCoroutine (LoadEvents (int.Parse (btn.name)));
                 });

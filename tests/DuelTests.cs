@@ -68,6 +68,22 @@ public class DuelTests
     }
 
     [Fact]
+    public void EveryNecklaceAndGlassesItemScoresItsOwnValues()
+    {
+        PlayerPrefs.DeleteAll();
+        PlayerPrefsX.SetIntArray("NeckBot", new[] { 25 });
+        PlayerPrefsX.SetIntArray("GlassBot", new[] { 22 });
+        Play.DressUp("VSMode1", newPlayer: false);
+        Controller c = Controller.instance;
+        Play.Do("tap neckBtn", "tap neckList/items/25", "tap BackLBtn");
+        Assert.Equal(1495 + 21583, c.PersonP);
+        Play.Do("tap glassBtn", "tap glassList/items/1");
+        int withGlassesOne = c.TotalP;
+        Play.Do("tap glassList/items/22");
+        Assert.Equal(withGlassesOne - (892 + 852 + 953) + (4290 + 4424 + 4190), c.TotalP);
+    }
+
+    [Fact]
     public void AListShowsItemsZeroAndOneAndOnlyTheOwnedOthers()
     {
         PlayerPrefs.DeleteAll();

@@ -61,7 +61,7 @@ public class ShopTests
 
         PlayerPrefs.DeleteAll();
         OpenShop(newPlayer: false);
-        Assert.False(Play.Shown("hairPanel/items/9/lock"));
-        Assert.Equal("Unlock at LV6", Play.Text("hairPanel/items/10/lock/hintText"));
+        Assert.False(Play.Shown("hairPanel/items/10/lock"));
+        Assert.Equal("Unlock at LV8", Play.Text("hairPanel/items/11/lock/hintText"));
     }
 }
