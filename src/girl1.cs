@@ -277,6 +277,7 @@ public class girl1 : MonoBehaviour
 	{
 		Controller.instance.PlayClick ();
 		backCBtn.SetActive (true);
+		backCBtn.GetComponent<Button> ().onClick.RemoveListener(BackList);
 		backCBtn.GetComponent<Button> ().onClick.AddListener(BackList);
 		menuList.SetActive (false);
 		// The child order of itemList must match the order of the menu buttons.
@@ -284,56 +285,67 @@ public class girl1 : MonoBehaviour
 
 		if (hairList) {
 			foreach (Toggle tg in hairTg) {
+				tg.onValueChanged.RemoveListener (HairOn);
 				tg.onValueChanged.AddListener (HairOn);
 			}
 		}
 		if(shirtList){
 			foreach (Toggle tg in shirtTg) {
+				tg.onValueChanged.RemoveListener (ShirtOn);
 				tg.onValueChanged.AddListener (ShirtOn);
 			}
 		}
 		if(pantList){
 			foreach (Toggle tg in pantTg) {
+				tg.onValueChanged.RemoveListener (PantOn);
 				tg.onValueChanged.AddListener (PantOn);
 			}
 		}
 		if(coatList){
 			foreach (Toggle tg in coatTg) {
+				tg.onValueChanged.RemoveListener (CoatOn);
 				tg.onValueChanged.AddListener (CoatOn);
 			}
 		}
 		if (shoeList) {
 			foreach (Toggle tg in shoeTg) {
+				tg.onValueChanged.RemoveListener (ShoeOn);
 				tg.onValueChanged.AddListener (ShoeOn);
 			}
 		}
 		if(earList){
 			foreach (Toggle tg in earTg) {
+				tg.onValueChanged.RemoveListener (EarOn);
 				tg.onValueChanged.AddListener (EarOn);
 			}
 		}
 		if(bagList){
 			foreach (Toggle tg in bagTg) {
+				tg.onValueChanged.RemoveListener (BagOn);
 				tg.onValueChanged.AddListener (BagOn);
 			}
 		}
 		if(neckList){
 			foreach (Toggle tg in neckTg) {
+				tg.onValueChanged.RemoveListener (NeckOn);
 				tg.onValueChanged.AddListener (NeckOn);
 			}
 		}
 		if(hatList){
 			foreach (Toggle tg in hatTg) {
+				tg.onValueChanged.RemoveListener (HatOn);
 				tg.onValueChanged.AddListener (HatOn);
 			}
 		}
 		if(glassList){
 			foreach (Toggle tg in glassTg) {
+				tg.onValueChanged.RemoveListener (GlassOn);
 				tg.onValueChanged.AddListener (GlassOn);
 			}
 		}
 		if(sockList){
 			foreach (Toggle tg in sockTg) {
+				tg.onValueChanged.RemoveListener (SockOn);
 				tg.onValueChanged.AddListener (SockOn);
 			}
 		}
@@ -913,12 +925,11 @@ public class girl1 : MonoBehaviour
 		PlayerPrefs.SetInt ("gem", Controller.gem);
 		PlayerPrefs.SetInt ("coin", Controller.coin);
 		if (SceneManager.GetActiveScene ().name == "Event1") {
-			// This stores this run's total, whatever the earlier value was. The next replay
-			// compares against it.
-			PlayerPrefs.SetInt ("event1P", totalp);
+			// This keeps the best total so far. The next replay compares against it.
+			PlayerPrefs.SetInt ("event1P", Mathf.Max (totalp, PlayerPrefs.GetInt ("event1P")));
 		}
 		if (SceneManager.GetActiveScene ().name == "Event16") {
-			PlayerPrefs.SetInt ("event16P", totalp);
+			PlayerPrefs.SetInt ("event16P", Mathf.Max (totalp, PlayerPrefs.GetInt ("event16P")));
 		}
 		PlayerPrefs.Save ();
 		StartCoroutine (BackEventState ());
@@ -927,14 +938,14 @@ public class girl1 : MonoBehaviour
 	IEnumerator BackEventState()
 	{
 		// Scenes Event1 to Event29 are checked. Finishing event i appends i+1 to the unlocked
-		// list, so a replay appends the same number again.
+		// list unless a replay already put it there.
 		for (int i = 1; i < 30; i++) {
 			string eventName = "Event" + i.ToString ();
 			if (SceneManager.GetActiveScene ().name == eventName) {
 				if (PlayerPrefs.HasKey ("eventLists")) {
 					Controller.eventLists = PlayerPrefsX.GetIntArray ("eventLists");
 					lvLists = Controller.eventLists.ToList ();
-					lvLists.Add (i + 1);
+					if (!lvLists.Contains (i + 1)) lvLists.Add (i + 1);
 					Controller.eventLists = lvLists.ToArray ();
 					PlayerPrefsX.SetIntArray ("eventLists", Controller.eventLists);
 					PlayerPrefs.Save ();

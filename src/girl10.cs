@@ -234,6 +234,7 @@ public class girl10 : MonoBehaviour
         backCBtn.SetActive(true);
         // A listener is added on each open, so the back button can end up holding several copies
         // of BackList.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -242,6 +243,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in hairTg)
             {
+                t.onValueChanged.RemoveListener(HairOn);
                 t.onValueChanged.AddListener(HairOn);
             }
         }
@@ -250,6 +252,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in shirtTg)
             {
+                t.onValueChanged.RemoveListener(ShirtOn);
                 t.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -258,6 +261,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in pantTg)
             {
+                t.onValueChanged.RemoveListener(PantOn);
                 t.onValueChanged.AddListener(PantOn);
             }
         }
@@ -266,6 +270,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in coatTg)
             {
+                t.onValueChanged.RemoveListener(CoatOn);
                 t.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -274,6 +279,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in shoeTg)
             {
+                t.onValueChanged.RemoveListener(ShoeOn);
                 t.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -282,6 +288,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in earTg)
             {
+                t.onValueChanged.RemoveListener(EarOn);
                 t.onValueChanged.AddListener(EarOn);
             }
         }
@@ -290,6 +297,7 @@ public class girl10 : MonoBehaviour
         {
             foreach (Toggle t in bagTg)
             {
+                t.onValueChanged.RemoveListener(BagOn);
                 t.onValueChanged.AddListener(BagOn);
             }
         }
@@ -298,6 +306,7 @@ public class girl10 : MonoBehaviour
         {
             foreach(Toggle t in neckTg)
             {
+                t.onValueChanged.RemoveListener(NeckOn);
                 t.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -306,6 +315,7 @@ public class girl10 : MonoBehaviour
         {
             foreach(Toggle t in hatTg)
             {
+                t.onValueChanged.RemoveListener(HatOn);
                 t.onValueChanged.AddListener(HatOn);
             }
         }
@@ -314,6 +324,7 @@ public class girl10 : MonoBehaviour
         {
             foreach(Toggle t in glassTg)
             {
+                t.onValueChanged.RemoveListener(GlassOn);
                 t.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -322,6 +333,7 @@ public class girl10 : MonoBehaviour
         {
             foreach(Toggle t in sockTg)
             {
+                t.onValueChanged.RemoveListener(SockOn);
                 t.onValueChanged.AddListener(SockOn);
             }
         }
@@ -668,7 +680,7 @@ public class girl10 : MonoBehaviour
         }
         else if (bagTg[6].isOn)
         {
-            bagp = 9840;
+            bagp = 984;
         }
         else if (bagTg[7].isOn)
         {
@@ -881,8 +893,8 @@ public class girl10 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event10P"))
             {
-                // hp is this event's score from the last claim. It has to be read here, before
-                // ClaimRewards overwrites the key with the new totalp.
+                // hp is this event's best score from the earlier claims. It has to be read here,
+                // before ClaimRewards may raise the key to the new totalp.
                 int hp = PlayerPrefs.GetInt("event10P");
                 // The bounds are inclusive at the top, so a score of exactly 1500 earns 1 star and
                 // 1501 earns 2.
@@ -912,7 +924,7 @@ public class girl10 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    // Tiers 4 and 5 pay gems only while the last claimed score was 2500 or less.
+                    // Tiers 4 and 5 pay gems only while the best claimed score is 2500 or less.
                     // Once it is above 2500, the same tiers pay coins instead.
                     if (hp > 2500)
                     {
@@ -1108,11 +1120,11 @@ public class girl10 : MonoBehaviour
         {
             // The saved score becomes hp on the next play of this event and switches tiers 4 and 5
             // to coins once it is high enough.
-            PlayerPrefs.SetInt("event10P", totalp);
+            PlayerPrefs.SetInt("event10P", Mathf.Max(totalp, PlayerPrefs.GetInt("event10P")));
         }
         if (SceneManager.GetActiveScene().name == "Event25")
         {
-            PlayerPrefs.SetInt("event25P", totalp);
+            PlayerPrefs.SetInt("event25P", Mathf.Max(totalp, PlayerPrefs.GetInt("event25P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1134,7 +1146,7 @@ public class girl10 : MonoBehaviour
                     // array is the source of truth for unlocked events.
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i+1);
+                    if (!lvLists.Contains(i+1)) lvLists.Add(i+1);
                     Controller.eventLists = lvLists.ToArray();
 
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);

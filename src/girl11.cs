@@ -304,6 +304,7 @@ public class girl11 : MonoBehaviour
         // ShowList adds this listener and every toggle listener again on each call. After several
         // menu opens, one click runs BackList and the item handlers several times, playing the
         // sound and recomputing the score once per listener.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -311,6 +312,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle hr in hairTg)
             {
+                hr.onValueChanged.RemoveListener(HairOn);
                 hr.onValueChanged.AddListener(HairOn);
             }
         }
@@ -318,6 +320,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle sr in shirtTg)
             {
+                sr.onValueChanged.RemoveListener(ShirtOn);
                 sr.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -325,6 +328,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle pn in pantTg)
             {
+                pn.onValueChanged.RemoveListener(PantOn);
                 pn.onValueChanged.AddListener(PantOn);
             }
         }
@@ -332,6 +336,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle ct in coatTg)
             {
+                ct.onValueChanged.RemoveListener(CoatOn);
                 ct.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -339,6 +344,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle ea in shoeTg)
             {
+                ea.onValueChanged.RemoveListener(ShoeOn);
                 ea.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -346,6 +352,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle eg in earTg)
             {
+                eg.onValueChanged.RemoveListener(EarOn);
                 eg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -353,6 +360,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle gs in bagTg)
             {
+                gs.onValueChanged.RemoveListener(BagOn);
                 gs.onValueChanged.AddListener(BagOn);
             }
         }
@@ -360,6 +368,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle jk in neckTg)
             {
+                jk.onValueChanged.RemoveListener(NeckOn);
                 jk.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -367,6 +376,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle kl in hatTg)
             {
+                kl.onValueChanged.RemoveListener(HatOn);
                 kl.onValueChanged.AddListener(HatOn);
             }
         }
@@ -374,6 +384,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle qw in glassTg)
             {
+                qw.onValueChanged.RemoveListener(GlassOn);
                 qw.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -381,6 +392,7 @@ public class girl11 : MonoBehaviour
         {
             foreach (Toggle ds in sockTg)
             {
+                ds.onValueChanged.RemoveListener(SockOn);
                 ds.onValueChanged.AddListener(SockOn);
             }
         }
@@ -585,7 +597,7 @@ public class girl11 : MonoBehaviour
         else if (bagTg[3].isOn) { bagp = 956; }
         else if (bagTg[4].isOn) { bagp = 888; }
         else if (bagTg[5].isOn) { bagp = 1040; }
-        else if (bagTg[6].isOn) { bagp = 9840; }
+        else if (bagTg[6].isOn) { bagp = 984; }
         else if (bagTg[7].isOn) { bagp = 1150; }        
         //Ear
         if (earTg[0].isOn) { earp = 128; }
@@ -716,7 +728,7 @@ public class girl11 : MonoBehaviour
         resultBd.SetActive(true);
         scoreText.text = "STYLE SCORE : " + totalp.ToString();
 
-        // Tiers compare the new score with the saved score of the last claim. With a saved key the
+        // Tiers compare the new score with the best saved score of the claims. With a saved key the
         // 1-star coin drops from 3000 to 1000. For 4 and 5 stars, a saved score above 2500 pays
         // coins (4000 or 5000) instead of gems. Example: saved 2600 and now 3100 gives 5 stars and
         // 5000 coins. Saved 2400 and now 3100 gives 2 gems.
@@ -938,11 +950,11 @@ public class girl11 : MonoBehaviour
         {
             // The stored score is read back on the next play to choose the reward tier, so it has
             // to be written here before the scene is left.
-            PlayerPrefs.SetInt("event11P", totalp);
+            PlayerPrefs.SetInt("event11P", Mathf.Max(totalp, PlayerPrefs.GetInt("event11P")));
         }
         if (SceneManager.GetActiveScene().name == "Event26")
         {
-            PlayerPrefs.SetInt("event26P", totalp);
+            PlayerPrefs.SetInt("event26P", Mathf.Max(totalp, PlayerPrefs.GetInt("event26P")));
         }
 
         PlayerPrefs.Save();
@@ -964,7 +976,7 @@ public class girl11 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -11,7 +11,7 @@ using TMPro;
 /// Dress-up event scene: toggles pick one sprite per outfit slot, CheckPoint sums fixed per-item
 /// style points into totalp, and ShowGirl turns totalp into stars and a reward. The same script
 /// serves the Event12 and Event27 scenes, which differ only in star thresholds and the PlayerPrefs
-/// key that records the last claimed score.
+/// key that records the best claimed score.
 /// </summary>
 public class girl12 : MonoBehaviour
 {
@@ -239,16 +239,18 @@ public class girl12 : MonoBehaviour
         backCBtn.SetActive(true);
         // A listener is added on every open, so after N openings a single back press calls
         // BackList N times. Repeated calls only repeat the click sound and the same hide/show.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
         // These field checks test the list objects, but the listeners go onto the toggle arrays
-        // gathered in Start. Each call adds another copy, so one toggle change can call its
-        // handler, and CheckPoint, several times.
+        // gathered in Start. Each call replaces the earlier copy, so one toggle change calls its
+        // handler, and CheckPoint, once.
         if (hairList)
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -256,6 +258,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -263,6 +266,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -270,6 +274,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -277,6 +282,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -284,6 +290,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -291,6 +298,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -298,6 +306,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -305,6 +314,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -312,6 +322,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -319,6 +330,7 @@ public class girl12 : MonoBehaviour
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -618,8 +630,6 @@ public class girl12 : MonoBehaviour
         {
             shoep = 492;
         }
-        // One bag scores 9840, far above every star threshold, so choosing it alone earns five
-        // stars.
         if (bagTg[0].isOn)
         {
             bagp = 880;
@@ -646,7 +656,7 @@ public class girl12 : MonoBehaviour
         }
         else if (bagTg[6].isOn)
         {
-            bagp = 9840;
+            bagp = 984;
         }
         else if (bagTg[7].isOn)
         {
@@ -846,7 +856,7 @@ public class girl12 : MonoBehaviour
             // 1500 2000 2500 3000
             if (PlayerPrefs.HasKey("event12P"))
             {
-                // a is the score saved from the last claim. A replay pays 1000 instead of 3000 for
+                // a is the best score saved from the claims. A replay pays 1000 instead of 3000 for
                 // one star, and pays coins in place of gems for four or five stars when the
                 // earlier score was above 2500, which is where four stars start.
                 int a = PlayerPrefs.GetInt("event12P");
@@ -1061,11 +1071,11 @@ public class girl12 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event12")
         {
-            PlayerPrefs.SetInt("event12P", totalp);
+            PlayerPrefs.SetInt("event12P", Mathf.Max(totalp, PlayerPrefs.GetInt("event12P")));
         }
         if (SceneManager.GetActiveScene().name == "Event27")
         {
-            PlayerPrefs.SetInt("event27P", totalp);
+            PlayerPrefs.SetInt("event27P", Mathf.Max(totalp, PlayerPrefs.GetInt("event27P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1085,7 +1095,7 @@ public class girl12 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

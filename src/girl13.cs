@@ -220,6 +220,7 @@ public class girl13 : MonoBehaviour
 		{
 			Controller.instance.PlayClick();
 			this.backCBtn.SetActive(true);
+			this.backCBtn.GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.BackList));
 			this.backCBtn.GetComponent<Button>().onClick.AddListener(new UnityAction(this.BackList));
 			this.menuList.SetActive(false);
 			this.itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -227,6 +228,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.hairTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.HairOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.HairOn));
 				}
 			}
@@ -234,6 +236,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.shirtTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.ShirtOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.ShirtOn));
 				}
 			}
@@ -241,6 +244,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.pantTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.PantOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.PantOn));
 				}
 			}
@@ -248,6 +252,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.coatTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.CoatOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.CoatOn));
 				}
 			}
@@ -255,6 +260,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.shoeTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.ShoeOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.ShoeOn));
 				}
 			}
@@ -262,6 +268,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.earTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.EarOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.EarOn));
 				}
 			}
@@ -269,6 +276,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.bagTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.BagOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.BagOn));
 				}
 			}
@@ -276,6 +284,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.neckTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.NeckOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.NeckOn));
 				}
 			}
@@ -283,6 +292,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.hatTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.HatOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.HatOn));
 				}
 			}
@@ -290,6 +300,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.glassTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.GlassOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.GlassOn));
 				}
 			}
@@ -297,6 +308,7 @@ public class girl13 : MonoBehaviour
 			{
 				foreach (Toggle toggle in this.sockTg)
 				{
+					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.SockOn));
 					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.SockOn));
 				}
 			}
@@ -635,7 +647,7 @@ public class girl13 : MonoBehaviour
 			}
 			else if (this.bagTg[6].isOn)
 			{
-				this.bagp = 9840;
+				this.bagp = 984;
 			}
 			else if (this.bagTg[7].isOn)
 			{
@@ -1045,13 +1057,13 @@ public class girl13 : MonoBehaviour
 			PlayerPrefs.SetInt("coin", Controller.coin);
 			if (SceneManager.GetActiveScene().name == "Event13")
 			{
-				// The stored score is overwritten with the latest total, even if it is lower. That
-				// total then decides the gem-versus-coin choice on the next play.
-				PlayerPrefs.SetInt("event13P", this.totalp);
+				// The stored score is overwritten with the latest total only if it is higher. That
+				// best total then decides the gem-versus-coin choice on the next play.
+				PlayerPrefs.SetInt("event13P", Mathf.Max(this.totalp, PlayerPrefs.GetInt("event13P")));
 			}
 			if (SceneManager.GetActiveScene().name == "Event28")
 			{
-				PlayerPrefs.SetInt("event28P", this.totalp);
+				PlayerPrefs.SetInt("event28P", Mathf.Max(this.totalp, PlayerPrefs.GetInt("event28P")));
 			}
 			PlayerPrefs.Save();
 			base.StartCoroutine(this.BackEventState());
@@ -1070,9 +1082,9 @@ public class girl13 : MonoBehaviour
 					{
 						Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
 						this.lvLists = Controller.eventLists.ToList<int>();
-						// The next number is appended without checking for it, so replaying an
-						// event adds it again.
-						this.lvLists.Add(i + 1);
+						// The next number is appended only when missing, so replaying an event
+						// doesn't add it again.
+						if (!this.lvLists.Contains(i + 1)) this.lvLists.Add(i + 1);
 						Controller.eventLists = this.lvLists.ToArray();
 						PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
 						PlayerPrefs.Save();

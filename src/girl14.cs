@@ -253,6 +253,7 @@ public class girl14 : MonoBehaviour {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
         // The back button is rebound here and, with its list, is hidden again in BackList.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         // Child index of itemList must match the button index in the menu list.
@@ -263,6 +264,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -270,6 +272,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -277,6 +280,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -284,6 +288,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -291,6 +296,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -298,6 +304,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -305,6 +312,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -312,6 +320,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -319,6 +328,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -326,6 +336,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -333,6 +344,7 @@ public class girl14 : MonoBehaviour {
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -532,7 +544,7 @@ public class girl14 : MonoBehaviour {
         else if (bagTg[3].isOn) { bagp = 956; }
         else if (bagTg[4].isOn) { bagp = 888; }
         else if (bagTg[5].isOn) { bagp = 1040; }
-        else if (bagTg[6].isOn) { bagp = 9840; }
+        else if (bagTg[6].isOn) { bagp = 984; }
         else if (bagTg[7].isOn) { bagp = 1150; }
 
         //check Ear point
@@ -662,8 +674,8 @@ public class girl14 : MonoBehaviour {
         //reward star level
         if (SceneManager.GetActiveScene().name == "Event14")
         {
-            // The key exists only after a claim in this event. It holds the score saved at that
-            // last claim.
+            // The key exists only after a claim in this event. It holds the best score saved by
+            // those claims.
             if (PlayerPrefs.HasKey("event14P"))
             {
                 int maxp = PlayerPrefs.GetInt("event14P");
@@ -883,16 +895,16 @@ public class girl14 : MonoBehaviour {
         PlayerPrefs.SetInt("gem", Controller.gem);
         PlayerPrefs.SetInt("coin", Controller.coin);
 
-        // Overwrites the stored event score with this run's total, whether it is higher or lower.
-        // The next run's reward branch depends on this value.
+        // Overwrites the stored event score with this run's total when it is higher. The next
+        // run's reward branch depends on this value.
         if (SceneManager.GetActiveScene().name == "Event14")
         {
-            PlayerPrefs.SetInt("event14P", totalp);
+            PlayerPrefs.SetInt("event14P", Mathf.Max(totalp, PlayerPrefs.GetInt("event14P")));
         }
 
         if (SceneManager.GetActiveScene().name == "Event29")
         {
-            PlayerPrefs.SetInt("event29P", totalp);
+            PlayerPrefs.SetInt("event29P", Mathf.Max(totalp, PlayerPrefs.GetInt("event29P")));
         }
         // Writes to disk before the scene changes, so progress survives a quit during the exit
         // animation.
@@ -915,7 +927,7 @@ public class girl14 : MonoBehaviour {
                     // The stored array is reloaded and appended to, so earlier unlocks are kept.
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -219,13 +219,14 @@ public class girl15 : MonoBehaviour
         menuBtns[i].onClick.AddListener(() => { ShowList(i); });
     }
     /// <summary>
-    /// Listeners are added on every open, so toggles and the back button gain one extra handler
-    /// each time a list is opened, and each handler then plays the sound and rescores again.
+    /// Listeners are removed before they are added, so toggles and the back button keep one
+    /// handler each however often a list is opened.
     /// </summary>
     void ShowList(int index)
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -235,6 +236,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -242,6 +244,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -249,6 +252,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -256,6 +260,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -263,6 +268,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -270,6 +276,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -277,6 +284,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -284,6 +292,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -291,6 +300,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -298,6 +308,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -305,6 +316,7 @@ public class girl15 : MonoBehaviour
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -613,8 +625,7 @@ public class girl15 : MonoBehaviour
         }
         else if (bagTg[6].isOn)
         {
-            // This bag scores 9840, which alone exceeds every five-star threshold.
-            bagp = 9840;
+            bagp = 984;
         }
         else if (bagTg[7].isOn)
         {
@@ -805,7 +816,7 @@ public class girl15 : MonoBehaviour
         scoreText.text = "STYLE SCORE : " + totalp.ToString();
         if (SceneManager.GetActiveScene().name == "Event15")
         {
-            // Repeat play: the score saved on the last claim (sortP) decides whether 4 and 5 stars
+            // Repeat play: the best score saved by a claim (sortP) decides whether 4 and 5 stars
             // pay coins or gems, so gems are paid only while the saved score is at or below 2500.
             if (PlayerPrefs.HasKey("event15P")) // เล่นซ้ำแล้ว
             {
@@ -1022,13 +1033,13 @@ public class girl15 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event15")
         {
-            // Overwrites the stored score with this run's total, even when it is lower than the
+            // Overwrites the stored score with this run's total when it is higher than the
             // earlier one.
-            PlayerPrefs.SetInt("event15P", totalp);
+            PlayerPrefs.SetInt("event15P", Mathf.Max(totalp, PlayerPrefs.GetInt("event15P")));
         }
         if (SceneManager.GetActiveScene().name == "Event30")
         {
-            PlayerPrefs.SetInt("event30P", totalp);
+            PlayerPrefs.SetInt("event30P", Mathf.Max(totalp, PlayerPrefs.GetInt("event30P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1049,9 +1060,9 @@ public class girl15 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    // Appends without checking for duplicates, so replaying an event adds its
+                    // Appends only when missing, so replaying an event doesn't add its
                     // successor to the list again.
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -256,6 +256,7 @@ public class girl2 : MonoBehaviour
         Controller.instance.PlayClick();
 
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
 
         menuList.SetActive(false);
@@ -264,11 +265,12 @@ public class girl2 : MonoBehaviour
         itemList.transform.GetChild(index).gameObject.SetActive(true);
 
         // These checks test whether the list objects exist, not which panel was opened. Every
-        // category's toggles get their handler here each time a panel opens.
+        // category's toggles get their handler here, once however often a panel opens.
         if (hairList)
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -277,6 +279,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -285,6 +288,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -293,6 +297,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -301,6 +306,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -309,6 +315,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -317,6 +324,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -325,6 +333,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -333,6 +342,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -341,6 +351,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -349,6 +360,7 @@ public class girl2 : MonoBehaviour
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -945,8 +957,8 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "4";
 
-                    // a is the score saved on the last claim. Above 2500, the last claim was
-                    // itself 4 or 5 stars, so gems turn into coins: 4000 for 4 stars and 5000 for
+                    // a is the best score saved by a claim. Above 2500, that claim was itself
+                    // 4 or 5 stars, so gems turn into coins: 4000 for 4 stars and 5000 for
                     // 5 stars. A repeat at 2500 or below still pays gems.
                     if (a > 2500)
                     {
@@ -1156,14 +1168,14 @@ public class girl2 : MonoBehaviour
 
         if (SceneManager.GetActiveScene().name == "Event2")
         {
-            // Stores the latest score, not the best one. This makes later plays repeat plays and
-            // sets the gem-or-coin threshold check.
-            PlayerPrefs.SetInt("event2P", totalp);
+            // Stores the best score so far. This makes later plays repeat plays and sets the
+            // gem-or-coin threshold check.
+            PlayerPrefs.SetInt("event2P", Mathf.Max(totalp, PlayerPrefs.GetInt("event2P")));
         }
 
         if (SceneManager.GetActiveScene().name == "Event17")
         {
-            PlayerPrefs.SetInt("event17P", totalp);
+            PlayerPrefs.SetInt("event17P", Mathf.Max(totalp, PlayerPrefs.GetInt("event17P")));
         }
 
         PlayerPrefs.Save();
@@ -1180,13 +1192,12 @@ public class girl2 : MonoBehaviour
             string aName = "Event" + i.ToString();
             if (SceneManager.GetActiveScene().name == aName)
             {
-                // Adds i + 1 to the saved unlock list without checking for an existing entry, so
-                // each claim adds one more element.
+                // Adds i + 1 to the saved unlock list unless it is already there.
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList<int>();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -283,9 +283,9 @@ public class girl3 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
-        // A new BackList listener and a new set of toggle listeners are added on every open. After
-        // n opens, one toggle change runs its handler n times. CheckPoint gives the same result
-        // each time, but the sound plays n times.
+        // BackList and the toggle listeners are removed before they are added on every open, so
+        // one toggle change runs its handler and plays the sound once.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -296,6 +296,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in hairTg)
             {
+                a.onValueChanged.RemoveListener(HairOn);
                 a.onValueChanged.AddListener(HairOn);
             }
         }
@@ -303,6 +304,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in shirtTg)
             {
+                a.onValueChanged.RemoveListener(ShirtOn);
                 a.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -310,6 +312,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in pantTg)
             {
+                a.onValueChanged.RemoveListener(PantOn);
                 a.onValueChanged.AddListener(PantOn);
             }
         }
@@ -317,6 +320,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in coatTg)
             {
+                a.onValueChanged.RemoveListener(CoatOn);
                 a.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -324,6 +328,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in shoeTg)
             {
+                a.onValueChanged.RemoveListener(ShoeOn);
                 a.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -331,6 +336,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in earTg)
             {
+                a.onValueChanged.RemoveListener(EarOn);
                 a.onValueChanged.AddListener(EarOn);
             }
         }
@@ -338,6 +344,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in bagTg)
             {
+                a.onValueChanged.RemoveListener(BagOn);
                 a.onValueChanged.AddListener(BagOn);
             }
         }
@@ -345,6 +352,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in neckTg)
             {
+                a.onValueChanged.RemoveListener(NeckOn);
                 a.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -352,6 +360,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in hatTg)
             {
+                a.onValueChanged.RemoveListener(HatOn);
                 a.onValueChanged.AddListener(HatOn);
             }
         }
@@ -359,6 +368,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in glassTg)
             {
+                a.onValueChanged.RemoveListener(GlassOn);
                 a.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -366,6 +376,7 @@ public class girl3 : MonoBehaviour
         {
             foreach (Toggle a in sockTg)
             {
+                a.onValueChanged.RemoveListener(SockOn);
                 a.onValueChanged.AddListener(SockOn);
             }
         }
@@ -883,8 +894,8 @@ public class girl3 : MonoBehaviour
         // gives 4.
         if (SceneManager.GetActiveScene().name == "Event3")
         {
-            // The saved value is the score written at the last claim. A repeat play of 4 or 5
-            // stars pays coins when that score was above 2500, otherwise gems. Example: last 2600,
+            // The saved value is the best score written by a claim. A repeat play of 4 or 5
+            // stars pays coins when that score was above 2500, otherwise gems. Example: best 2600,
             // now 3100 gives 5 stars and 5000 coins. A repeat 1-star result pays 1000 coins,
             // against 3000 on a first play.
             if (PlayerPrefs.HasKey("event3P"))
@@ -1101,12 +1112,12 @@ public class girl3 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event3")
         {
-            // This overwrites the saved score with the latest one, whether it is higher or lower.
-            PlayerPrefs.SetInt("event3P", totalp);
+            // This keeps the higher of the saved score and the latest one.
+            PlayerPrefs.SetInt("event3P", Mathf.Max(totalp, PlayerPrefs.GetInt("event3P")));
         }
         if (SceneManager.GetActiveScene().name == "Event18")
         {
-            PlayerPrefs.SetInt("event18P", totalp);
+            PlayerPrefs.SetInt("event18P", Mathf.Max(totalp, PlayerPrefs.GetInt("event18P")));
         }
         PlayerPrefs.Save();
 
@@ -1126,9 +1137,9 @@ public class girl3 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    // Appends without checking whether i + 1 is already present, so replaying an
-                    // event stores the value again.
-                    lvLists.Add(i + 1);
+                    // Appends i + 1 only when it is not already present, so replaying an event
+                    // stores nothing new.
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

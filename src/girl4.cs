@@ -248,6 +248,7 @@ public class girl4 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
@@ -255,6 +256,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -262,6 +264,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -269,6 +272,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -276,6 +280,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -283,6 +288,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -290,6 +296,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -297,6 +304,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -304,6 +312,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -311,6 +320,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -318,6 +328,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -325,6 +336,7 @@ public class girl4 : MonoBehaviour
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -845,8 +857,7 @@ public class girl4 : MonoBehaviour
             // saved score is above 2500, so gems come only until that score has been passed once.
             if (PlayerPrefs.HasKey("event4P"))
             {
-                // This key holds the score from the last claim, which is overwritten every time,
-                // so it is the latest result rather than the best one.
+                // This key holds the best score of the earlier claims.
                 int p = PlayerPrefs.GetInt("event4P");
                 if (totalp <= 1500)
                 {
@@ -1059,11 +1070,11 @@ public class girl4 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event4")
         {
-            PlayerPrefs.SetInt("event4P", totalp);
+            PlayerPrefs.SetInt("event4P", Mathf.Max(totalp, PlayerPrefs.GetInt("event4P")));
         }
         if (SceneManager.GetActiveScene().name == "Event19")
         {
-            PlayerPrefs.SetInt("event19P", totalp);
+            PlayerPrefs.SetInt("event19P", Mathf.Max(totalp, PlayerPrefs.GetInt("event19P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1086,7 +1097,7 @@ public class girl4 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList<int>();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -234,6 +234,7 @@ public class girl5 : MonoBehaviour
         backCBtn.SetActive(true);
         // This listener is added every time a list opens, so BackList runs once per earlier open
         // when Back is pressed.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
 
         menuList.SetActive(false);
@@ -242,10 +243,11 @@ public class girl5 : MonoBehaviour
         //hairlist
         if (hairList)
         {
-            // Toggle handlers are added again on every ShowList call. Each toggle change then
-            // plays the sound and rescores once per time a list has been opened.
+            // Toggle handlers are removed and added again on every ShowList call, so each toggle
+            // change plays the sound and rescores once.
             foreach (Toggle hairtg in hairTg)
             {
+                hairtg.onValueChanged.RemoveListener(HairOn);
                 hairtg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -255,6 +257,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle shirttg in shirtTg)
             {
+                shirttg.onValueChanged.RemoveListener(ShirtOn);
                 shirttg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -264,6 +267,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle panttg in pantTg)
             {
+                panttg.onValueChanged.RemoveListener(PantOn);
                 panttg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -273,6 +277,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle coattg in coatTg)
             {
+                coattg.onValueChanged.RemoveListener(CoatOn);
                 coattg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -282,6 +287,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle shoetg in shoeTg)
             {
+                shoetg.onValueChanged.RemoveListener(ShoeOn);
                 shoetg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -291,6 +297,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle eartg in earTg)
             {
+                eartg.onValueChanged.RemoveListener(EarOn);
                 eartg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -300,6 +307,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle bagtg in bagTg)
             {
+                bagtg.onValueChanged.RemoveListener(BagOn);
                 bagtg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -309,6 +317,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle necktg in neckTg)
             {
+                necktg.onValueChanged.RemoveListener(NeckOn);
                 necktg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -318,6 +327,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle hattg in hatTg)
             {
+                hattg.onValueChanged.RemoveListener(HatOn);
                 hattg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -327,6 +337,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle glasstg in glassTg)
             {
+                glasstg.onValueChanged.RemoveListener(GlassOn);
                 glasstg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -336,6 +347,7 @@ public class girl5 : MonoBehaviour
         {
             foreach (Toggle socktg in sockTg)
             {
+                socktg.onValueChanged.RemoveListener(SockOn);
                 socktg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -862,13 +874,13 @@ public class girl5 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event5")
         {
-            // The score for this run overwrites the saved value even when it is lower. A weak
-            // replay can therefore bring back the gem reward on the next run.
-            PlayerPrefs.SetInt("event5P", totalp);
+            // The score for this run replaces the saved value only when it is higher, so a weak
+            // replay can't bring back the gem reward on the next run.
+            PlayerPrefs.SetInt("event5P", Mathf.Max(totalp, PlayerPrefs.GetInt("event5P")));
         }
         if (SceneManager.GetActiveScene().name == "Event20")
         {
-            PlayerPrefs.SetInt("event20P", totalp);
+            PlayerPrefs.SetInt("event20P", Mathf.Max(totalp, PlayerPrefs.GetInt("event20P")));
         }
         // The explicit Save writes the data to disk at once instead of waiting for the app to
         // quit.
@@ -889,9 +901,9 @@ public class girl5 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList<int>();
-                    // The next event is added even if the list already holds it, so replays leave
-                    // duplicates in the saved array.
-                    lvLists.Add(i + 1);
+                    // The next event is added unless the list already holds it, so replays leave
+                    // no duplicates in the saved array.
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

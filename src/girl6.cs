@@ -195,6 +195,7 @@ public class girl6 : MonoBehaviour
         Controller.instance.PlayClick();
         // The back button returns from an item list to the category menu.
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         // The item list child at this index must match the order of the menu buttons.
@@ -203,6 +204,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnHair in hairTg)
                 {
+                    btnHair.onValueChanged.RemoveListener(HairOn);
                     btnHair.onValueChanged.AddListener(HairOn);
                 }
             }
@@ -210,6 +212,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnShirt in shirtTg)
                 {
+                    btnShirt.onValueChanged.RemoveListener(ShirtOn);
                     btnShirt.onValueChanged.AddListener(ShirtOn);
                 }
             }
@@ -217,6 +220,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnPant in pantTg)
                 {
+                    btnPant.onValueChanged.RemoveListener(PantOn);
                     btnPant.onValueChanged.AddListener(PantOn);
                 }
             }
@@ -224,6 +228,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnCoat in coatTg)
                 {
+                    btnCoat.onValueChanged.RemoveListener(CoatOn);
                     btnCoat.onValueChanged.AddListener(CoatOn);
                 }
             }
@@ -231,6 +236,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnShoe in shoeTg)
                 {
+                    btnShoe.onValueChanged.RemoveListener(ShoeOn);
                     btnShoe.onValueChanged.AddListener(ShoeOn);
                 }
             }
@@ -238,6 +244,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnEar in earTg)
                 {
+                    btnEar.onValueChanged.RemoveListener(EarOn);
                     btnEar.onValueChanged.AddListener(EarOn);
                 }
             }
@@ -245,6 +252,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnBag in bagTg)
                 {
+                    btnBag.onValueChanged.RemoveListener(BagOn);
                     btnBag.onValueChanged.AddListener(BagOn);
                 }
             }
@@ -252,6 +260,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnNeck in neckTg)
                 {
+                    btnNeck.onValueChanged.RemoveListener(NeckOn);
                     btnNeck.onValueChanged.AddListener(NeckOn);
                 }
             }
@@ -259,6 +268,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnHat in hatTg)
                 {
+                    btnHat.onValueChanged.RemoveListener(HatOn);
                     btnHat.onValueChanged.AddListener(HatOn);
                 }
             }
@@ -266,6 +276,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnGlass in glassTg)
                 {
+                    btnGlass.onValueChanged.RemoveListener(GlassOn);
                     btnGlass.onValueChanged.AddListener(GlassOn);
                 }
             }
@@ -273,6 +284,7 @@ public class girl6 : MonoBehaviour
             {
                 foreach (Toggle btnSock in sockTg)
                 {
+                    btnSock.onValueChanged.RemoveListener(SockOn);
                     btnSock.onValueChanged.AddListener(SockOn);
                 }
             }
@@ -461,7 +473,7 @@ public class girl6 : MonoBehaviour
         }
         else if (shirtTg[8].isOn)
         {
-            shirtp =30438;
+            shirtp =438;
         }
             //pant
         if (pantTg[0].isOn)
@@ -789,8 +801,8 @@ public class girl6 : MonoBehaviour
         // For a first play, a score of 2200 gives 3 stars and 10000 coins.
         if (SceneManager.GetActiveScene().name == "Event6")
         {
-            // A saved score means this event was played before, and ep is the score that was
-            // stored on the last claim. Replays pay less: one star gives 1000 coins instead of
+            // A saved score means this event was played before, and ep is the best score that was
+            // stored by a claim. Replays pay less: one star gives 1000 coins instead of
             // 3000, and four or five stars give coins instead of gems once the previous score was
             // above 2500.
             if (PlayerPrefs.HasKey("event6P"))
@@ -996,13 +1008,13 @@ public class girl6 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
             if (SceneManager.GetActiveScene().name == "Event6")
             {
-                // This overwrites the stored score with the latest result, whether or not it is
-                // higher than before.
-                PlayerPrefs.SetInt("event6P", totalp);
+                // This overwrites the stored score with the latest result only when it is higher
+                // than before.
+                PlayerPrefs.SetInt("event6P", Mathf.Max(totalp, PlayerPrefs.GetInt("event6P")));
             }
             if (SceneManager.GetActiveScene().name == "Event21")
             {
-                PlayerPrefs.SetInt("event21P", totalp);
+                PlayerPrefs.SetInt("event21P", Mathf.Max(totalp, PlayerPrefs.GetInt("event21P")));
             }
             PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1021,7 +1033,7 @@ public class girl6 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i+1);
+                    if (!lvLists.Contains(i+1)) lvLists.Add(i+1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -227,62 +227,74 @@ public class girl7 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
         if (hairList)
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         if (shirtList)
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         if (pantList)
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         if (coatList)
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         if (shoeList)
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         if (earList)
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         if (bagList)
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         if (neckList)
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         if (hatList)
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         if (glassList)
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         if (sockList)
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
     }
@@ -817,7 +829,7 @@ public class girl7 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event7P"))
             {
-                // checkP is the totalp stored by the last ClaimRewards for Event7. At 4 or 5
+                // checkP is the best totalp stored by ClaimRewards for Event7. At 4 or 5
                 // stars, gems are only paid while that stored score is 2500 or less; once a claim
                 // above 2500 has been saved, those tiers pay coins instead.
                 int checkP = PlayerPrefs.GetInt("event7P");
@@ -1039,13 +1051,13 @@ public class girl7 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event7")
         {
-            // This overwrites the stored score with the latest total even when it is lower, so the
-            // replay reward tier follows the most recent claim.
-            PlayerPrefs.SetInt("event7P", totalp);
+            // This overwrites the stored score with the latest total only when it is higher, so
+            // the replay reward tier follows the best claim.
+            PlayerPrefs.SetInt("event7P", Mathf.Max(totalp, PlayerPrefs.GetInt("event7P")));
         }
         if (SceneManager.GetActiveScene().name == "Event22")
         {
-            PlayerPrefs.SetInt("event22P", totalp);
+            PlayerPrefs.SetInt("event22P", Mathf.Max(totalp, PlayerPrefs.GetInt("event22P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1068,7 +1080,7 @@ public class girl7 : MonoBehaviour
                     lvLists = Controller.eventLists.ToList();
                     // The next event is appended to the stored list instead of replacing it, so
                     // events unlocked earlier stay open.
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

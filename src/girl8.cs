@@ -232,18 +232,20 @@ public class girl8 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
-        // AddListener runs on every ShowList call, so BackList is added again each time a category
-        // is opened, and the click sound then plays once per added listener.
+        // BackList is removed before it is added on every ShowList call, so the click sound plays
+        // once however often a category is opened.
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         itemList.transform.GetChild(index).gameObject.SetActive(true);
 
-        // These listeners are also added on every category open. After several opens one toggle
-        // change calls its handler, and so CheckPoint and the change sound, several times.
+        // These listeners are also replaced on every category open, so one toggle change calls
+        // its handler, and so CheckPoint and the change sound, once.
         if (hairList)
         {
             foreach (Toggle tg in hairTg)
             {
+                tg.onValueChanged.RemoveListener(HairOn);
                 tg.onValueChanged.AddListener(HairOn);
             }
         }
@@ -252,6 +254,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in shirtTg)
             {
+                tg.onValueChanged.RemoveListener(ShirtOn);
                 tg.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -260,6 +263,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in pantTg)
             {
+                tg.onValueChanged.RemoveListener(PantOn);
                 tg.onValueChanged.AddListener(PantOn);
             }
         }
@@ -268,6 +272,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in coatTg)
             {
+                tg.onValueChanged.RemoveListener(CoatOn);
                 tg.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -276,6 +281,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in shoeTg)
             {
+                tg.onValueChanged.RemoveListener(ShoeOn);
                 tg.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -284,6 +290,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in earTg)
             {
+                tg.onValueChanged.RemoveListener(EarOn);
                 tg.onValueChanged.AddListener(EarOn);
             }
         }
@@ -292,6 +299,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in bagTg)
             {
+                tg.onValueChanged.RemoveListener(BagOn);
                 tg.onValueChanged.AddListener(BagOn);
             }
         }
@@ -299,6 +307,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in neckTg)
             {
+                tg.onValueChanged.RemoveListener(NeckOn);
                 tg.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -307,6 +316,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in hatTg)
             {
+                tg.onValueChanged.RemoveListener(HatOn);
                 tg.onValueChanged.AddListener(HatOn);
             }
         }
@@ -315,6 +325,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in glassTg)
             {
+                tg.onValueChanged.RemoveListener(GlassOn);
                 tg.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -322,6 +333,7 @@ public class girl8 : MonoBehaviour
         {
             foreach (Toggle tg in sockTg)
             {
+                tg.onValueChanged.RemoveListener(SockOn);
                 tg.onValueChanged.AddListener(SockOn);
             }
         }
@@ -1078,11 +1090,11 @@ public class girl8 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event8")
         {
-            PlayerPrefs.SetInt("event8P", totalp);
+            PlayerPrefs.SetInt("event8P", Mathf.Max(totalp, PlayerPrefs.GetInt("event8P")));
         }
         if (SceneManager.GetActiveScene().name == "Event23")
         {
-            PlayerPrefs.SetInt("event23P", totalp);
+            PlayerPrefs.SetInt("event23P", Mathf.Max(totalp, PlayerPrefs.GetInt("event23P")));
         }
         PlayerPrefs.Save();
         StartCoroutine(BackEventState());
@@ -1098,13 +1110,13 @@ public class girl8 : MonoBehaviour
             string eventIndex = "Event" + i.ToString();
             if (SceneManager.GetActiveScene().name == eventIndex)
             {
-                // The stored array is appended to each time, so a replay adds the same next number
-                // again and duplicates can build up.
+                // The stored array is appended to unless it holds the next number, so a replay
+                // adds no duplicate.
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

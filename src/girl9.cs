@@ -284,13 +284,14 @@ public class girl9 : MonoBehaviour
     }
 
     /// <summary>
-    /// Listeners are added again on every open, so the back button and every item toggle gain one
-    /// more handler each time a list is shown and change sounds repeat.
+    /// Listeners are removed and added again on every open, so the back button and every item
+    /// toggle keep one handler each time a list is shown.
     /// </summary>
     void ShowList(int index)
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
+        backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
         // The child index of itemList must match the order of the menu buttons.
@@ -300,6 +301,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var hair in hairTg)
             {
+                hair.onValueChanged.RemoveListener(HairOn);
                 hair.onValueChanged.AddListener(HairOn);
             }
         }
@@ -308,6 +310,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var shirt in shirtTg)
             {
+                shirt.onValueChanged.RemoveListener(ShirtOn);
                 shirt.onValueChanged.AddListener(ShirtOn);
             }
         }
@@ -316,6 +319,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var pant in pantTg)
             {
+                pant.onValueChanged.RemoveListener(PantOn);
                 pant.onValueChanged.AddListener(PantOn);
             }
         }
@@ -324,6 +328,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var coat in coatTg)
             {
+                coat.onValueChanged.RemoveListener(CoatOn);
                 coat.onValueChanged.AddListener(CoatOn);
             }
         }
@@ -332,6 +337,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var shoe in shoeTg)
             {
+                shoe.onValueChanged.RemoveListener(ShoeOn);
                 shoe.onValueChanged.AddListener(ShoeOn);
             }
         }
@@ -340,6 +346,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var ear in earTg)
             {
+                ear.onValueChanged.RemoveListener(EarOn);
                 ear.onValueChanged.AddListener(EarOn);
             }
         }
@@ -348,6 +355,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var bag in bagTg)
             {
+                bag.onValueChanged.RemoveListener(BagOn);
                 bag.onValueChanged.AddListener(BagOn);
             }
         }
@@ -356,6 +364,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var neck in neckTg)
             {
+                neck.onValueChanged.RemoveListener(NeckOn);
                 neck.onValueChanged.AddListener(NeckOn);
             }
         }
@@ -364,6 +373,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var hat in hatTg)
             {
+                hat.onValueChanged.RemoveListener(HatOn);
                 hat.onValueChanged.AddListener(HatOn);
             }
         }
@@ -372,6 +382,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var glass in glassTg)
             {
+                glass.onValueChanged.RemoveListener(GlassOn);
                 glass.onValueChanged.AddListener(GlassOn);
             }
         }
@@ -380,6 +391,7 @@ public class girl9 : MonoBehaviour
         {
             foreach (var sock in sockTg)
             {
+                sock.onValueChanged.RemoveListener(SockOn);
                 sock.onValueChanged.AddListener(SockOn);
             }
         }
@@ -1140,13 +1152,13 @@ public class girl9 : MonoBehaviour
         PlayerPrefs.SetInt("coin", Controller.coin);
         if (SceneManager.GetActiveScene().name == "Event9")
         {
-            // Stored unconditionally, so a lower score replaces a higher earlier one and can turn
-            // gem rewards back on next time.
-            PlayerPrefs.SetInt("event9P", totalp);
+            // The higher of the two is stored, so a lower score can't replace a higher earlier one
+            // and turn gem rewards back on next time.
+            PlayerPrefs.SetInt("event9P", Mathf.Max(totalp, PlayerPrefs.GetInt("event9P")));
         }
         if (SceneManager.GetActiveScene().name == "Event24")
         {
-            PlayerPrefs.SetInt("event24P", totalp);
+            PlayerPrefs.SetInt("event24P", Mathf.Max(totalp, PlayerPrefs.GetInt("event24P")));
         }
         PlayerPrefs.Save();
 
@@ -1169,9 +1181,9 @@ public class girl9 : MonoBehaviour
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
                     lvLists = Controller.eventLists.ToList();
-                    // Appended without a duplicate check, so replaying an event adds its successor
+                    // Appended only when missing, so replaying an event doesn't add its successor
                     // to the list again.
-                    lvLists.Add(i + 1);
+                    if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();

@@ -186,6 +186,7 @@ namespace UnityEngine
     {
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp(t, 0f, 1f);
+        public static int Max(int a, int b) => a > b ? a : b;
     }
 
     public struct Color
