@@ -837,7 +837,7 @@ public class girl1 : MonoBehaviour
 		}
 
 		// Event16 uses the same scheme with every band 1000 higher, and the gem-to-coin switch on
-		// replay happens above a saved 4000.
+		// replay happens above a saved 3500.
 		if (SceneManager.GetActiveScene ().name == "Event16") {
 			if (PlayerPrefs.HasKey ("event16P")) {
 				int bestScore = PlayerPrefs.GetInt ("event16P");
@@ -858,7 +858,7 @@ public class girl1 : MonoBehaviour
 					Controller.coin += 10000;
 				} else if (totalp > 3500 && totalp <= 4000) {
 					starText.text = "4";
-					if (bestScore > 4000)
+					if (bestScore > 3500)
 					{
 						coinReward.SetActive (true);
 						coinText.text = "4000";
@@ -872,7 +872,7 @@ public class girl1 : MonoBehaviour
 					}
 				} else if (totalp > 4000) {
 					starText.text = "5";
-					if (bestScore > 4000)
+					if (bestScore > 3500)
 					{
 						coinReward.SetActive (true);
 						coinText.text = "5000";

@@ -232,8 +232,8 @@ public class girl10 : MonoBehaviour
         Controller.instance.PlayClick();
 
         backCBtn.SetActive(true);
-        // A listener is added on each open, so the back button can end up holding several copies
-        // of BackList.
+        // The listener is removed before it is added, so the back button holds one copy of
+        // BackList however often a list opens.
         backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
@@ -1028,9 +1028,9 @@ public class girl10 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    // Here the gem or coin switch compares the last score against 4000, the top
+                    // Here the gem or coin switch compares the last score against 3500, the 4-star
                     // tier's lower edge, not 2500.
-                    if (hp > 4000)
+                    if (hp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1046,7 +1046,7 @@ public class girl10 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (hp > 4000)
+                    if (hp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

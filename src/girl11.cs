@@ -301,9 +301,8 @@ public class girl11 : MonoBehaviour
         Controller.instance.PlayClick();
 
         backCBtn.SetActive(true);
-        // ShowList adds this listener and every toggle listener again on each call. After several
-        // menu opens, one click runs BackList and the item handlers several times, playing the
-        // sound and recomputing the score once per listener.
+        // ShowList removes this listener and every toggle listener before adding them again, so
+        // after several menu opens one click still runs BackList and the item handler once.
         backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
@@ -861,7 +860,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (i > 4000)
+                    if (i > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -877,7 +876,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (i > 4000)
+                    if (i > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -965,8 +964,7 @@ public class girl11 : MonoBehaviour
     IEnumerator BackEventState()
     {
         // Scans scene names "Event1" to "Event29" and appends the next event number to the saved
-        // unlock list. Replaying an event appends the same number again, so the list can hold
-        // duplicates.
+        // unlock list unless it is already there, so replaying an event adds no duplicate.
         for (int i = 1; i < 30; i++)
         {
             string lvTemp = "Event" + i.ToString();

@@ -237,8 +237,8 @@ public class girl12 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
-        // A listener is added on every open, so after N openings a single back press calls
-        // BackList N times. Repeated calls only repeat the click sound and the same hide/show.
+        // The listener is removed before it is added, so after any number of openings a single
+        // back press calls BackList once.
         backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
         menuList.SetActive(false);
@@ -985,9 +985,9 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    // Here the replay test is a > 4000, which is only the five-star range, so an
-                    // earlier four-star score still pays gems again.
-                    if (a > 4000)
+                    // Here the replay test is a > 3500, the four-star range, so an earlier
+                    // four-star score pays coins.
+                    if (a > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1003,7 +1003,7 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (a > 4000)
+                    if (a > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1061,8 +1061,8 @@ public class girl12 : MonoBehaviour
     }
 
     /// <summary>
-    /// Balances and this run's score are written together and saved at once. The saved score
-    /// becomes the replay marker that ShowGirl reads next time.
+    /// Balances and the best score so far are written together and saved at once. The saved
+    /// score becomes the replay marker that ShowGirl reads next time.
     /// </summary>
     public void ClaimRewards()
     {
@@ -1084,8 +1084,7 @@ public class girl12 : MonoBehaviour
     IEnumerator BackEventState()
     {
         // Scene names Event1 to Event29 are matched, and the next event number is appended to the
-        // unlocked list. Nothing checks for duplicates, so replaying an event adds the same number
-        // again.
+        // unlocked list unless it is already there, so replaying an event adds nothing new.
         for (int i = 1; i < 30; i++)
         {
             string curL = "Event" + i;

@@ -946,7 +946,7 @@ public class girl13 : MonoBehaviour
 			else if (SceneManager.GetActiveScene().name == "Event28")
 			{
 				// Event28 uses the same tiers shifted up by 1000, starting at 2500. The
-				// gem-versus-coin cutoff for the earlier score is 4000, not the 4-star threshold.
+				// gem-versus-coin cutoff for the earlier score is the 4-star threshold, 3500.
 				if (PlayerPrefs.HasKey("event28P"))
 				{
 					int previousScore = PlayerPrefs.GetInt("event28P");
@@ -974,7 +974,7 @@ public class girl13 : MonoBehaviour
 					else if (this.totalp > 3500 && this.totalp <= 4000)
 					{
 						this.starText.text = "4";
-						if (previousScore > 4000)
+						if (previousScore > 3500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "4000";
@@ -990,7 +990,7 @@ public class girl13 : MonoBehaviour
 					else if (this.totalp > 4000)
 					{
 						this.starText.text = "5";
-						if (previousScore > 4000)
+						if (previousScore > 3500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "5000";

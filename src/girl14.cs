@@ -780,7 +780,7 @@ public class girl14 : MonoBehaviour {
         }
 
         // Event29 uses the same rewards, with bands at 2500, 3000, 3500 and 4000. Its gem
-        // threshold for replays is 4000, so for example a stored 3800 still allows gems. Scenes
+        // threshold for replays is 3500, so for example a stored 3800 pays coins. Scenes
         // with any other name show a score but no stars or reward.
         if (SceneManager.GetActiveScene().name == "Event29")
         {
@@ -811,7 +811,7 @@ public class girl14 : MonoBehaviour {
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (maxp > 4000)
+                    if (maxp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -828,7 +828,7 @@ public class girl14 : MonoBehaviour {
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (maxp > 4000)
+                    if (maxp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -922,8 +922,8 @@ public class girl15 : MonoBehaviour
         }
         else if (SceneManager.GetActiveScene().name == "Event30")
         {
-            // Same scheme as Event15 with every threshold raised by 1000, but the gem cutoff for
-            // sortP is 4000 rather than the lower bound of the 4-star band.
+            // Same scheme as Event15 with every threshold raised by 1000, so the gem cutoff for
+            // sortP is 3500, the lower bound of the 4-star band.
             if (PlayerPrefs.HasKey("event30P")) // เล่นซ้ำแล้ว
             {
                 int sortP = PlayerPrefs.GetInt("event30P");
@@ -951,7 +951,7 @@ public class girl15 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (sortP > 4000)
+                    if (sortP > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -967,7 +967,7 @@ public class girl15 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (sortP > 4000)
+                    if (sortP > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -1073,9 +1073,9 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "4";
 
-                    // The 4-star band tops out at 4000, so b > 4000 means only a previous 5-star
+                    // The 4-star band starts above 3500, so b > 3500 means a previous 4- or 5-star
                     // claim turns gems into coins here.
-                    if (b > 4000)
+                    if (b > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1093,7 +1093,7 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (b > 4000)
+                    if (b > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

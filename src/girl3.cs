@@ -997,7 +997,7 @@ public class girl3 : MonoBehaviour
 
         }
         // Same payout shape as Event3, with every band 1000 higher and the coin-or-gem cut-off at
-        // a saved score above 4000.
+        // a saved score above 3500.
         if (SceneManager.GetActiveScene().name == "Event18")
         {
             if (PlayerPrefs.HasKey("event18P"))
@@ -1028,7 +1028,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (g > 4000)
+                    if (g > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1044,7 +1044,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (g > 4000)
+                    if (g > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -981,10 +981,10 @@ public class girl4 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    // Event19 compares the saved score against 4000 here, while Event4 uses 2500
-                    // at the same point. A score of exactly 4000 still counts as not passed, so
+                    // Event19 compares the saved score against 3500 here, while Event4 uses 2500
+                    // at the same point. A score of exactly 3500 still counts as not passed, so
                     // the replay pays gems.
-                    if (p > 4000)
+                    if (p > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1000,7 +1000,7 @@ public class girl4 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (p > 4000)
+                    if (p > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

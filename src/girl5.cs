@@ -232,8 +232,8 @@ public class girl5 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         backCBtn.SetActive(true);
-        // This listener is added every time a list opens, so BackList runs once per earlier open
-        // when Back is pressed.
+        // This listener is removed before it is added every time a list opens, so BackList runs
+        // once when Back is pressed.
         backCBtn.GetComponent<Button>().onClick.RemoveListener(BackList);
         backCBtn.GetComponent<Button>().onClick.AddListener(BackList);
 
@@ -787,10 +787,9 @@ public class girl5 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    // Event20 repays gems only while its saved score is 4000 or less. This
-                    // threshold sits at the top of the 4-star band, while Event5 uses the bottom
-                    // of its 4-star band (2500).
-                    if (oldp > 4000)
+                    // Event20 repays gems only while its saved score is 3500 or less. Like Event5
+                    // (2500), this threshold sits at the bottom of the 4-star band.
+                    if (oldp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -806,7 +805,7 @@ public class girl5 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (oldp > 4000)
+                    if (oldp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -901,7 +901,7 @@ public class girl6 : MonoBehaviour
         else if (SceneManager.GetActiveScene().name == "Event21")
         {
             // Event21 uses the same reward table shifted up by 1000. The thresholds are 2500,
-            // 3000, 3500 and 4000, and the replay gem cut-off is a previous score above 4000.
+            // 3000, 3500 and 4000, and the replay gem cut-off is a previous score above 3500.
             if (PlayerPrefs.HasKey("event21P"))
             {
                 int ep = PlayerPrefs.GetInt("event21P");
@@ -929,7 +929,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (ep > 4000)
+                    if (ep > 3500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -945,7 +945,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (ep > 4000)
+                    if (ep > 3500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1022,8 +1022,7 @@ public class girl6 : MonoBehaviour
     IEnumerator BackEventState()
     {
         // The loop finds the event number by matching the scene name against "Event1" to "Event29"
-        // and appends i + 1, the next event, to the saved list. The number is added without
-        // checking whether it is already in the list.
+        // and appends i + 1, the next event, to the saved list unless the list already holds it.
         for(int i =1; i < 30;i++)
         {
             string sceneEvent = "Event" + i.ToString();

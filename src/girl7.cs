@@ -942,7 +942,7 @@ public class girl7 : MonoBehaviour
             {
                 int checkP = PlayerPrefs.GetInt("event22P");
                 // Event22 uses the same layout as Event7 with every band shifted up by 1000. For
-                // example, 3700 gives 4 stars. On replays the gem cut-off for checkP is 4000, not
+                // example, 3700 gives 4 stars. On replays the gem cut-off for checkP is 3500, not
                 // 2500.
                 if (totalp <= 2500)
                 {
@@ -968,7 +968,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (checkP > 4000)
+                    if (checkP > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -984,7 +984,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (checkP > 4000)
+                    if (checkP > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -998,9 +998,9 @@ public class girl8 : MonoBehaviour
                 {
                     starText.text = "4";
 
-                    // Same rule as Event8 but the cutoff is 4000: a replay reaching 4 or 5 stars
-                    // pays coins only if the saved event23P score is above 4000.
-                    if (oldp > 4000)
+                    // Same rule as Event8 but the cutoff is 3500: a replay reaching 4 or 5 stars
+                    // pays coins only if the saved event23P score is above 3500.
+                    if (oldp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1018,7 +1018,7 @@ public class girl8 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (oldp > 4000)
+                    if (oldp > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

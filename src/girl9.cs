@@ -1065,9 +1065,9 @@ public class girl9 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = 4.ToString();
-                    // Event24 uses thresholds 500 higher per star than Event9, and its gem cut-off
-                    // is 4000, not 2500.
-                    if (saveEvent24P > 4000)
+                    // Event24 uses thresholds 1000 higher per star than Event9, and its gem cut-off
+                    // is 3500, not 2500.
+                    if (saveEvent24P > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 4000.ToString();
@@ -1083,7 +1083,7 @@ public class girl9 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = 5.ToString();
-                    if (saveEvent24P > 4000)
+                    if (saveEvent24P > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 5000.ToString();
