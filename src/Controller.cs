@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using TMPro;
 using System.Linq;
 using GoogleMobileAds.Api;
 using System;
 using UnityEngine.Advertisements;
-using System.Net.NetworkInformation;
-using UnityEngine.Networking;
 using UnityEngine.Purchasing;
 
 /// <summary>
@@ -35,8 +32,7 @@ public class Controller : MonoBehaviour {
 	public GameObject showBg, VSBar, coinStore, mainPanel;
 	public GameObject SShBtn, Store, coinlvBd, exitBtn, eventList;
 	public GameObject gameBtn;
-	Shop shop;
-	AsyncOperation asynshop = null, asynst = null;
+	AsyncOperation asynshop = null;
 	Sprite[] vsgirls;
 	Sprite[] bedRooms;
 	Sprite[] streets;
@@ -138,12 +134,12 @@ public class Controller : MonoBehaviour {
 				vsgirls = Resources.LoadAll<Sprite> ("vsgirls");
 				// Random.Range with int bounds excludes the upper bound, so each index is valid
 				// for a non-empty folder. An empty folder gives index 0 on an empty array.
-				int ctw = UnityEngine.Random.Range (0, catwalks.Length);
-				int bro = UnityEngine.Random.Range (0, bedRooms.Length);
-				int str = UnityEngine.Random.Range (0, streets.Length);
-				bedRoom.GetComponent<SpriteRenderer> ().sprite = bedRooms [bro];
-				Street.GetComponent<SpriteRenderer> ().sprite = streets [str];
-				showBg.GetComponent<SpriteRenderer> ().sprite = catwalks [ctw];
+				int catwalkIndex = UnityEngine.Random.Range (0, catwalks.Length);
+				int bedRoomIndex = UnityEngine.Random.Range (0, bedRooms.Length);
+				int streetIndex = UnityEngine.Random.Range (0, streets.Length);
+				bedRoom.GetComponent<SpriteRenderer> ().sprite = bedRooms [bedRoomIndex];
+				Street.GetComponent<SpriteRenderer> ().sprite = streets [streetIndex];
+				showBg.GetComponent<SpriteRenderer> ().sprite = catwalks [catwalkIndex];
 				// The rival sprite is picked by level number, not from 0, so the "vsgirls" folder
 				// needs at least lv + 1 sprites in level order.
 				VSGirl.GetComponent<SpriteRenderer> ().sprite = vsgirls [lv];
@@ -426,7 +422,7 @@ public class Controller : MonoBehaviour {
 			AudioListener.volume = 0f;
 			PlayerPrefs.SetInt ("GameSound", 0);
 			soundText.text = "SOUND OFF";
-		} else if (!mute) {
+		} else {
 			AudioListener.volume = 1f;
 			PlayerPrefs.SetInt ("GameSound", 1);
 			soundText.text = "SOUND ON";
@@ -529,10 +525,10 @@ public class Controller : MonoBehaviour {
 			speechText.text = "I bet it's gonna be fun! Let's go.";
 		}
 		if (chatCnt == 5) {
-			StartCoroutine (StartEvent1 ());
+			StartCoroutine (StartLevel1 ());
 		}
 	}
-	IEnumerator StartEvent1(){
+	IEnumerator StartLevel1(){
 		yield return new WaitForSeconds (2f);
 		chatBd.SetActive (false);
 		yield return new WaitForSeconds (2f);
@@ -641,7 +637,7 @@ public class Controller : MonoBehaviour {
 		} else if (coinStore) {
 			sounds.PlayOneShot (losesd);
 			NotEText.text = "Not Enough Diamond";
-			StartCoroutine (HideNotEnoguhText ());
+			StartCoroutine (HideNotEnoughText ());
 		}
 	}
 	public void Exchange10Gem(){
@@ -655,7 +651,7 @@ public class Controller : MonoBehaviour {
 		} else if (coinStore) {
 			sounds.PlayOneShot (losesd);
 			NotEText.text = "Not Enough Diamond";
-			StartCoroutine (HideNotEnoguhText ());
+			StartCoroutine (HideNotEnoughText ());
 		}
 	}
 	public void Exchange20Gem(){
@@ -669,13 +665,13 @@ public class Controller : MonoBehaviour {
 		} else if (coinStore) {
 			sounds.PlayOneShot (losesd);
 			NotEText.text = "Not Enough Diamond";
-			StartCoroutine (HideNotEnoguhText ());
+			StartCoroutine (HideNotEnoughText ());
 		}
 	}
 	/// <summary>
 	/// Clears the warning after 2 s, but only if the store is still there.
 	/// </summary>
-	IEnumerator HideNotEnoguhText(){
+	IEnumerator HideNotEnoughText(){
 		yield return new WaitForSeconds (2f);
 		if (coinStore) {
 			NotEText.text = string.Empty;
@@ -1851,7 +1847,7 @@ public class Controller : MonoBehaviour {
 			if (SceneManager.GetActiveScene ().name == level) {
 				if (PlayerPrefs.HasKey ("LVUnlocked")) {
 					lvunlocks = PlayerPrefsX.GetIntArray ("LVUnlocked");
-					lvLists = lvunlocks.ToList<int> ();
+					lvLists = lvunlocks.ToList ();
 					lvLists.Add (lv + 1);
 					lvunlocks = lvLists.ToArray ();
 					PlayerPrefsX.SetIntArray ("LVUnlocked", lvunlocks);
@@ -1907,35 +1903,35 @@ public class Controller : MonoBehaviour {
 				speechText.transform.localScale = new Vector3 (1f, 1f, 1f);
 				// The int overload excludes the upper bound, giving 1..10, so exactly one of the
 				// ten lines is shown.
-				int a = UnityEngine.Random.Range (1, 11);
-				if (a == 1) {
+				int line = UnityEngine.Random.Range (1, 11);
+				if (line == 1) {
 					speechText.text = "I think you need to go to a stylist school and learn some real things. Not go around and ask people blindly.";
 				}
-				if (a == 2) {
+				if (line == 2) {
 					speechText.text = "Comeback and bring some good things. This is not even right for you!";
 				}
-				if (a == 3) {
+				if (line == 3) {
 					speechText.text = "Drop it! Don't chase the stylist job if you don't have a gift.";
 				}
-				if (a == 4) {
+				if (line == 4) {
 					speechText.text = "Pretty face is not enough. If you don't know how to wear a thing good!";
 				}
-				if (a == 5) {
+				if (line == 5) {
 					speechText.text = "Make everything match each other is not easy. It need so much time and experience.";
 				}
-				if (a == 6) {
+				if (line == 6) {
 					speechText.text = "Find some stores and buy some things good before you comback to see me. You need more than this.";
 				}
-				if (a == 7) {
+				if (line == 7) {
 					speechText.text = "Don't waste my time if you don't even have a pretty style. I'm only in love with pretty styles.";
 				}
-				if (a == 8) {
+				if (line == 8) {
 					speechText.text = "Really? Find some real stylists for you, girl. I think you should be a model than a stylist.";
 				}
-				if (a == 9) {
+				if (line == 9) {
 					speechText.text = "Well, you look lovely. But this is not enough to become a stylist. If there is another option, take it.";
 				}
-				if (a == 10) {
+				if (line == 10) {
 					speechText.text = "I'm not a mean girl, but this is really bad on you. See me another day when you're better.";
 				}
 			}
@@ -2077,8 +2073,7 @@ public class Controller : MonoBehaviour {
 	/// </summary>
 	public void ShowInterAds(){
 		if (!PlayerPrefs.HasKey ("play")) {
-			int playad = 1;
-			PlayerPrefs.SetInt ("play", playad);
+			PlayerPrefs.SetInt ("play", 1);
 		} else {
 			int playad = PlayerPrefs.GetInt ("play");
 			if (PlayerPrefs.HasKey ("noads") || playad != 3) {
@@ -2087,8 +2082,7 @@ public class Controller : MonoBehaviour {
 			} else {
 				// A coin flip chooses which network to try first, and the other network is the
 				// fallback.
-				float random = UnityEngine.Random.value;
-				if (random > 0.5f) {
+				if (UnityEngine.Random.value > 0.5f) {
 					if (interstitial.IsLoaded ()) {
 						interstitial.Show ();
 					} else {
@@ -2097,7 +2091,7 @@ public class Controller : MonoBehaviour {
 				} else {
 					// This branch shows a Unity ad only after Unity Ads has initialized. Otherwise
 					// it uses AdMob, and only if its interstitial has loaded.
-					if (Advertisement.isInitialized == true) {
+					if (Advertisement.isInitialized) {
 						Advertisement.Show ();
 					} else {
 						if (interstitial.IsLoaded ()) {
@@ -2105,8 +2099,7 @@ public class Controller : MonoBehaviour {
 						}
 					}
 				}
-				playad = 1;
-				PlayerPrefs.SetInt ("play", playad);
+				PlayerPrefs.SetInt ("play", 1);
 			}
 
 		}

@@ -313,9 +313,3 @@ namespace UnityEngine
         public static void Save() => File.WriteAllLines(FileName, values.Select(kv => kv.Key + "\t" + kv.Value));
     }
 }
-
-namespace UnityEngine.Networking
-{
-    // The scripts only name this namespace in a using line.
-    internal static class NetworkingNamespace { }
-}
