@@ -61,8 +61,8 @@ public class Shop : MonoBehaviour
     /// Toggle order under topmnPanel must match the child order of BTSTPanel, because
     /// SelectTypeShop pairs them by index.
     /// </summary>
-    Toggle[] TopMNPanel;
-    GameObject Types;
+    Toggle[] typeToggles;
+    GameObject typePanels;
 
     /// <summary>
     /// Slot 0 is shown for prices above 50 and slot 1 for prices of 50 or less, so the array needs
@@ -75,8 +75,8 @@ public class Shop : MonoBehaviour
     {
         // Only the first child of topmnPanel is searched for toggles. GameObject.Find returns
         // active objects only, so both panels must be active when Start runs or this throws.
-        TopMNPanel = GameObject.Find("topmnPanel").transform.GetChild(0).GetComponentsInChildren<Toggle>();
-        Types = GameObject.Find("BTSTPanel");
+        typeToggles = GameObject.Find("topmnPanel").transform.GetChild(0).GetComponentsInChildren<Toggle>();
+        typePanels = GameObject.Find("BTSTPanel");
 
         // The price arrays must be filled before SelectTypeShop, because the price setters index
         // into them.
@@ -114,16 +114,16 @@ public class Shop : MonoBehaviour
     #region Type
     /// <summary>
     /// Shows the category panel for each toggle that is on, hides the others and refreshes the
-    /// prices only in the shown panels. If TopMNPanel holds more toggles than BTSTPanel has
+    /// prices only in the shown panels. If typeToggles holds more toggles than BTSTPanel has
     /// children, GetChild throws.
     /// </summary>
-    public void SelectTypeShop() //Func Setting Panel In Shop
+    public void SelectTypeShop()
     {
-        for (int i = 0; i < TopMNPanel.Length; i++)
+        for (int i = 0; i < typeToggles.Length; i++)
         {
-            if (TopMNPanel[i].isOn == true)
+            if (typeToggles[i].isOn)
             {
-                Types.transform.GetChild(i).gameObject.SetActive(true);
+                typePanels.transform.GetChild(i).gameObject.SetActive(true);
 
                 // The toggle index fixes the category. Index 5 is neck and 6 is ear, and index 9
                 // is glasses and 10 is bag, which is not the order of the fields above.
@@ -176,7 +176,7 @@ public class Shop : MonoBehaviour
             {
                 // Hidden panels are not refreshed. Their labels keep whatever the last call wrote
                 // until that toggle is selected again.
-                Types.transform.GetChild(i).gameObject.SetActive(false);
+                typePanels.transform.GetChild(i).gameObject.SetActive(false);
             }
         }
     }
@@ -242,10 +242,8 @@ public class Shop : MonoBehaviour
 		//Hair
 		foreach (Transform Hair in HairSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Hair.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Hair.name;
             // int.Parse throws a FormatException for any item whose name is not a plain integer,
             // and the lookup below throws if the number is outside hairPrices.
             int num = int.Parse(c);
@@ -274,9 +272,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.hairBot = PlayerPrefsX.GetIntArray("HairBot");
 
-                foreach (int hbList in Controller.hairBot)
+                foreach (int ownedId in Controller.hairBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         // The owned cover is only ever hidden here, never re-shown, so a cover
                         // stays hidden on later refreshes even if the saved list changes.
@@ -509,10 +507,8 @@ public class Shop : MonoBehaviour
         //Bag
 		foreach (Transform Bag in BagSPanel.transform.GetChild(0).transform)
 		{
-			GameObject go = Bag.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Bag.name;
             // A non-numeric name throws, and a name of 41 or above is outside bagPrices.
             int num = int.Parse(c);
             Bag.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = bagPrices[num].ToString();
@@ -535,9 +531,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
 
-                foreach (int hbList in Controller.bagBot)
+                foreach (int ownedId in Controller.bagBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Bag.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -748,10 +744,8 @@ public class Shop : MonoBehaviour
 		//Shirt
 		foreach (Transform Shirt in ShirtSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Shirt.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Shirt.name;
             // A non-numeric name throws, and a name of 40 or above is outside shirtPrices.
             int num = int.Parse(c);
             Shirt.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = shirtPrices[num].ToString();
@@ -774,9 +768,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.shirtBot = PlayerPrefsX.GetIntArray("ShirtBot");
 
-                foreach (int hbList in Controller.shirtBot)
+                foreach (int ownedId in Controller.shirtBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Shirt.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -985,10 +979,8 @@ public class Shop : MonoBehaviour
 		//Pan
 		foreach (Transform Pan in PanSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Pan.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Pan.name;
             // A non-numeric name throws, and a name of 40 or above is outside panPrices.
             int num = int.Parse(c);
             Pan.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = panPrices[num].ToString();
@@ -1010,9 +1002,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.panBot = PlayerPrefsX.GetIntArray("PanBot");
 
-                foreach (int hbList in Controller.panBot)
+                foreach (int ownedId in Controller.panBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Pan.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -1220,10 +1212,8 @@ public class Shop : MonoBehaviour
 		//Coat
 		foreach (Transform Coat in CoatSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Coat.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Coat.name;
             // A non-numeric name throws, and a name of 41 or above is outside coatPrices.
             int num = int.Parse(c);
             Coat.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = coatPrices[num].ToString();
@@ -1245,9 +1235,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
 
-                foreach (int hbList in Controller.coatBot)
+                foreach (int ownedId in Controller.coatBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Coat.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -1455,10 +1445,8 @@ public class Shop : MonoBehaviour
 		//Shoe
 		foreach (Transform Shoe in ShoeSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Shoe.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Shoe.name;
             // A non-numeric name throws, and a name of 45 or above is outside shoePrices.
             int num = int.Parse(c);
             Shoe.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = shoePrices[num].ToString();
@@ -1480,9 +1468,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.shoeBot = PlayerPrefsX.GetIntArray("ShoeBot");
 
-                foreach (int hbList in Controller.shoeBot)
+                foreach (int ownedId in Controller.shoeBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Shoe.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -1691,10 +1679,8 @@ public class Shop : MonoBehaviour
 		//Neck
 		foreach (Transform Neck in NeckSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Neck.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Neck.name;
             // A non-numeric name throws, and a name of 35 or above is outside neckPrices.
             int num = int.Parse(c);
             Neck.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = neckPrices[num].ToString();
@@ -1716,9 +1702,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.neckBot = PlayerPrefsX.GetIntArray("NeckBot");
 
-                foreach (int hbList in Controller.neckBot)
+                foreach (int ownedId in Controller.neckBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Neck.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -1926,10 +1912,8 @@ public class Shop : MonoBehaviour
 		//Ear
 		foreach (Transform Ear in EarSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Ear.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Ear.name;
             // A non-numeric name throws, and a name of 40 or above is outside earPrices.
             int num = int.Parse(c);
             Ear.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = earPrices[num].ToString();
@@ -1951,9 +1935,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.earBot = PlayerPrefsX.GetIntArray("EarBot");
 
-                foreach (int hbList in Controller.earBot)
+                foreach (int ownedId in Controller.earBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Ear.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -2161,10 +2145,8 @@ public class Shop : MonoBehaviour
 		//Hat
 		foreach (Transform Hat in HatSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Hat.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Hat.name;
             // A non-numeric name throws, and a name of 33 or above is outside hatPrices.
             int num = int.Parse(c);
             Hat.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = hatPrices[num].ToString();
@@ -2186,9 +2168,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.hatBot = PlayerPrefsX.GetIntArray("HatBot");
 
-                foreach (int hbList in Controller.hatBot)
+                foreach (int ownedId in Controller.hatBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Hat.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -2396,10 +2378,8 @@ public class Shop : MonoBehaviour
 		//Sock
 		foreach (Transform Sock in SockSPanel.transform.GetChild(0).transform)
         {
-            GameObject go = Sock.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Sock.name;
             // A non-numeric name throws, and a name of 28 or above is outside sockPrices.
             int num = int.Parse(c);
             Sock.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = sockPrices[num].ToString();
@@ -2421,9 +2401,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.sockBot = PlayerPrefsX.GetIntArray("SockBot");
 
-                foreach (int hbList in Controller.sockBot)
+                foreach (int ownedId in Controller.sockBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Sock.transform.GetChild(3).gameObject.SetActive(false);
                     }
@@ -2631,10 +2611,8 @@ public class Shop : MonoBehaviour
 		//Glass
 		foreach (Transform Glass in GlassSPanel.transform.GetChild(0).transform)
         {
-			GameObject go = Glass.transform.gameObject;
-
             //Price Set
-            string c = go.name;
+            string c = Glass.name;
             // A non-numeric name throws, and a name of 31 or above is outside glassPrices.
             int num = int.Parse(c);
             Glass.transform.GetChild(1).GetComponentInChildren<TextMeshProUGUI>().text = glassPrices[num].ToString();
@@ -2656,9 +2634,9 @@ public class Shop : MonoBehaviour
             {
                 Controller.glassBot = PlayerPrefsX.GetIntArray("GlassBot");
 
-                foreach (int hbList in Controller.glassBot)
+                foreach (int ownedId in Controller.glassBot)
                 {
-                    if (c == hbList.ToString())
+                    if (c == ownedId.ToString())
                     {
                         Glass.transform.GetChild(3).gameObject.SetActive(false);
                     }
