@@ -5,24 +5,20 @@ using UnityEngine.UI;
 
 public class Buybag : MonoBehaviour
 {
-    public Buybag()
-    {
-    }
-
     // Start is called before the first frame update
     private void Start()
     {
         // Requires an active object named "Store" with a Shop component. GameObject.Find skips
         // inactive objects, so this lookup fails if the store starts hidden.
         shop = GameObject.Find("Store").GetComponent<Shop>();
-        base.gameObject.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(Buybags));
+        gameObject.GetComponent<Button>().onClick.AddListener(Buybags);
     }
 
     public void Buybags()
     {
         // The parent's name must be a plain integer index into bagPrices. int.Parse throws on
         // anything else.
-        string itemName = base.gameObject.transform.parent.name;
+        string itemName = gameObject.transform.parent.name;
         int index = int.Parse(itemName);
         // Prices above 50 are paid in coins and prices below 50 in gems.
         bool payWithCoin = shop.bagPrices[index] > 50 && Controller.coin >= shop.bagPrices[index];
@@ -30,13 +26,12 @@ public class Buybag : MonoBehaviour
         {
             Controller.coin -= shop.bagPrices[index];
             PlayerPrefs.SetInt("coin", Controller.coin);
-            bool hasSavedBags = PlayerPrefs.HasKey("BagBot");
             // A saved array replaces shop.bagList before the index is appended, so the stored list
             // stays authoritative.
-            if (hasSavedBags)
+            if (PlayerPrefs.HasKey("BagBot"))
             {
                 Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
-                shop.bagList = Controller.bagBot.ToList<int>();
+                shop.bagList = Controller.bagBot.ToList();
                 shop.bagList.Add(index);
                 Controller.bagBot = shop.bagList.ToArray();
                 PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
@@ -53,7 +48,7 @@ public class Buybag : MonoBehaviour
             // together.
             PlayerPrefs.Save();
             // Hiding the button stops this button from buying the same index again.
-            base.gameObject.SetActive(false);
+            gameObject.SetActive(false);
             Controller.instance.PlayCoinSd();
             shop.SetCoinGemShop();
         }
@@ -64,11 +59,10 @@ public class Buybag : MonoBehaviour
             {
                 Controller.gem -= shop.bagPrices[index];
                 PlayerPrefs.SetInt("gem", Controller.gem);
-                bool hasStoredBags = PlayerPrefs.HasKey("BagBot");
-                if (hasStoredBags)
+                if (PlayerPrefs.HasKey("BagBot"))
                 {
                     Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
-                    shop.bagList = Controller.bagBot.ToList<int>();
+                    shop.bagList = Controller.bagBot.ToList();
                     shop.bagList.Add(index);
                     Controller.bagBot = shop.bagList.ToArray();
                     PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
@@ -80,7 +74,7 @@ public class Buybag : MonoBehaviour
                     PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
                 }
                 PlayerPrefs.Save();
-                base.gameObject.SetActive(false);
+                gameObject.SetActive(false);
                 Controller.instance.PlayCoinSd();
                 shop.SetCoinGemShop();
             }

@@ -5,24 +5,20 @@ using UnityEngine.UI;
 
 public class Buycoat : MonoBehaviour
 {
-    public Buycoat()
-    {
-    }
-
     // Start is called before the first frame update
     private void Start()
     {
         // Requires an active object named "Store" with a Shop component. GameObject.Find skips
         // inactive objects, so this lookup fails if the store starts hidden.
         shop = GameObject.Find("Store").GetComponent<Shop>();
-        base.gameObject.GetComponent<Button>().onClick.AddListener(new UnityEngine.Events.UnityAction(Buycoats));
+        gameObject.GetComponent<Button>().onClick.AddListener(Buycoats);
     }
 
     public void Buycoats()
     {
         // The parent's name must be a plain integer index into coatPrices. int.Parse throws on
         // anything else.
-        string itemName = base.gameObject.transform.parent.name;
+        string itemName = gameObject.transform.parent.name;
         int index = int.Parse(itemName);
         // Prices above 50 are paid in coins and prices below 50 in gems.
         bool payWithCoin = shop.coatPrices[index] > 50 && Controller.coin >= shop.coatPrices[index];
@@ -30,13 +26,12 @@ public class Buycoat : MonoBehaviour
         {
             Controller.coin -= shop.coatPrices[index];
             PlayerPrefs.SetInt("coin", Controller.coin);
-            bool hasSavedCoats = PlayerPrefs.HasKey("CoatBot");
             // A saved array replaces shop.coatList before the index is appended, so the stored
             // list stays authoritative.
-            if (hasSavedCoats)
+            if (PlayerPrefs.HasKey("CoatBot"))
             {
                 Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
-                shop.coatList = Controller.coatBot.ToList<int>();
+                shop.coatList = Controller.coatBot.ToList();
                 shop.coatList.Add(index);
                 Controller.coatBot = shop.coatList.ToArray();
                 PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
@@ -53,7 +48,7 @@ public class Buycoat : MonoBehaviour
             // together.
             PlayerPrefs.Save();
             // Hiding the button stops this button from buying the same index again.
-            base.gameObject.SetActive(false);
+            gameObject.SetActive(false);
             Controller.instance.PlayCoinSd();
             shop.SetCoinGemShop();
         }
@@ -64,11 +59,10 @@ public class Buycoat : MonoBehaviour
             {
                 Controller.gem -= shop.coatPrices[index];
                 PlayerPrefs.SetInt("gem", Controller.gem);
-                bool hasStoredCoats = PlayerPrefs.HasKey("CoatBot");
-                if (hasStoredCoats)
+                if (PlayerPrefs.HasKey("CoatBot"))
                 {
                     Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
-                    shop.coatList = Controller.coatBot.ToList<int>();
+                    shop.coatList = Controller.coatBot.ToList();
                     shop.coatList.Add(index);
                     Controller.coatBot = shop.coatList.ToArray();
                     PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
@@ -80,7 +74,7 @@ public class Buycoat : MonoBehaviour
                     PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
                 }
                 PlayerPrefs.Save();
-                base.gameObject.SetActive(false);
+                gameObject.SetActive(false);
                 Controller.instance.PlayCoinSd();
                 shop.SetCoinGemShop();
             }
