@@ -19,7 +19,7 @@ public class cameramv : MonoBehaviour {
 
     public float speed = 2f;
     public float SmoothTimeX = 1f;
-    private bool flag;
+    private bool moving;
     private bool pressed;
     private bool spotmove;
     private Vector3 hit_position = Vector3.zero;
@@ -36,12 +36,12 @@ public class cameramv : MonoBehaviour {
     void Start () {
         // Each child of levelBtns must be named with its level number. The button whose number
         // equals the highest unlocked level sets the spot's target.
-        foreach (Transform childern in levelBtns.transform) {
+        foreach (Transform child in levelBtns.transform) {
 
             if (PlayerPrefs.HasKey ("LVUnlocked")) {
                 Controller.lvunlocks = PlayerPrefsX.GetIntArray ("LVUnlocked");
-                if (int.Parse (childern.name) == Controller.lvunlocks.Max ()) {
-                    maxt = childern.transform.localPosition;
+                if (int.Parse (child.name) == Controller.lvunlocks.Max ()) {
+                    maxt = child.transform.localPosition;
                     // The target sits above and slightly left of that button. A button at (200,
                     // 400) gives (195, 520), keeping the spot's own z.
                     newpos = new Vector3 (maxt.x - 5, maxt.y + 120, spot.transform.localPosition.z);
@@ -102,15 +102,15 @@ public class cameramv : MonoBehaviour {
             if (Input.GetMouseButton (0)) {
                 current_position = Input.mousePosition;
                 LeftMouseDrag ();
-                flag = true;
+                moving = true;
             }
 
-            if (flag) {
+            if (moving) {
                 // Eases toward the drag target each step, and stops once the positions compare
                 // equal.
                 transform.position = Vector3.Lerp (transform.position, target_position, speed * Time.smoothDeltaTime);
                 if (transform.position == target_position) {
-                    flag = false;
+                    moving = false;
                 }
             }
 

@@ -18,39 +18,39 @@ public class eventsc : MonoBehaviour {
         Checknames ();
         Controller.instance.SetGirlNames ();
         SetCoinBd ();
-        foreach (Transform l in storyLevels.transform) {
+        foreach (Transform level in storyLevels.transform) {
             if (PlayerPrefs.HasKey ("LVUnlocked")) {
                 // The saved array is read again for every child. It also refreshes the shared
                 // Controller.lvunlocks used when a level is played.
                 Controller.lvunlocks = PlayerPrefsX.GetIntArray ("LVUnlocked");
                 // Each level child's name must parse as an int; it is both the unlock id and the
                 // index into storyNames and vsgirls.
-                if(Controller.lvunlocks.Contains (int.Parse (l.name))){
-                    l.transform.GetChild (1).GetComponent<Image> ().sprite = levelImg;
-                    l.transform.GetChild (1).GetChild (0).gameObject.SetActive (true);
+                if(Controller.lvunlocks.Contains (int.Parse (level.name))){
+                    level.transform.GetChild (1).GetComponent<Image> ().sprite = levelImg;
+                    level.transform.GetChild (1).GetChild (0).gameObject.SetActive (true);
                     // The two-digit format shows level 7 as "07".
-                    l.transform.GetChild (1).GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (l.name).ToString ("00");
+                    level.transform.GetChild (1).GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (level.name).ToString ("00");
                     // Only the highest unlocked level gets its highlight marker, which is child 0.
-                    if (int.Parse (l.name) == Controller.lvunlocks.Max ()) {
-                        l.transform.GetChild (0).gameObject.SetActive (true);
+                    if (int.Parse (level.name) == Controller.lvunlocks.Max ()) {
+                        level.transform.GetChild (0).gameObject.SetActive (true);
                     }
-                    l.transform.GetChild (1).GetComponent<Button> ().onClick.AddListener (delegate {
+                    level.transform.GetChild (1).GetComponent<Button> ().onClick.AddListener (delegate {
                         // The marker is placed 5 units left of and 120 units above the chosen
                         // level, in local space.
-                        spot.transform.localPosition=new Vector3(l.localPosition.x-5,l.localPosition.y+120 ,spot.transform.localPosition.z);
-                        StoryPopUI (int.Parse (l.name));
+                        spot.transform.localPosition=new Vector3(level.localPosition.x-5,level.localPosition.y+120 ,spot.transform.localPosition.z);
+                        StoryPopUI (int.Parse (level.name));
                     });
                 }
             } else {
                 // With no saved unlocks only level 1 is usable. It is highlighted but does not
                 // move the marker.
-                if (l.name == "1") {
-                    l.transform.GetChild (1).GetComponent<Image> ().sprite = levelImg;
-                    l.transform.GetChild (1).GetChild (0).gameObject.SetActive (true);
-                    l.transform.GetChild (1).GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (l.name).ToString ("00");
-                    l.transform.GetChild (0).gameObject.SetActive (true);
-                    l.transform.GetChild (1).GetComponent<Button> ().onClick.AddListener (delegate {
-                        StoryPopUI (int.Parse (l.name));
+                if (level.name == "1") {
+                    level.transform.GetChild (1).GetComponent<Image> ().sprite = levelImg;
+                    level.transform.GetChild (1).GetChild (0).gameObject.SetActive (true);
+                    level.transform.GetChild (1).GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (level.name).ToString ("00");
+                    level.transform.GetChild (0).gameObject.SetActive (true);
+                    level.transform.GetChild (1).GetComponent<Button> ().onClick.AddListener (delegate {
+                        StoryPopUI (int.Parse (level.name));
                     });
                 }
             }
@@ -100,9 +100,9 @@ public class eventsc : MonoBehaviour {
 		e = !e;
         eventList.SetActive(e);
         if (eventList.activeSelf) {
-            Button[] bt = styleList.transform.GetChild (0).GetChild (0).GetComponentsInChildren<Button> ();
-            for (int i = 0; i < bt.Length; i++) {
-                Button btn = bt [i];
+            Button[] buttons = styleList.transform.GetChild (0).GetChild (0).GetComponentsInChildren<Button> ();
+            for (int i = 0; i < buttons.Length; i++) {
+                Button btn = buttons [i];
                 btn.transform.GetChild (0).GetComponent<TextMeshProUGUI> ().text = int.Parse (btn.name).ToString ("00");
                 btn.transform.GetChild (1).GetComponent<TextMeshProUGUI> ().text = styleNames[int.Parse (btn.name)];
                 btn.transform.GetChild (2).GetComponent<TextMeshProUGUI> ().text = girlNames[int.Parse (btn.name)];
@@ -122,9 +122,8 @@ public class eventsc : MonoBehaviour {
     IEnumerator LoadEvents(int s){
         // Event 7 loads the scene "Event7", which must be in the build settings. The one second
         // wait lets the click sound play.
-        string sc = "Event" + s.ToString ();
         yield return new WaitForSeconds (1);
-        SceneManager.LoadScene (sc);
+        SceneManager.LoadScene ("Event" + s.ToString ());
     }
     void StoryPopUI(int s){
         Controller.instance.PlayClick();
@@ -162,8 +161,7 @@ public class eventsc : MonoBehaviour {
     }
     IEnumerator LoadStories(int s){
         // Level 3 loads the scene "VSMode3".
-        string sc = "VSMode" + s.ToString ();
         yield return new WaitForSeconds (1);
-        SceneManager.LoadScene (sc);
+        SceneManager.LoadScene ("VSMode" + s.ToString ());
     }
 }
