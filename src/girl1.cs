@@ -105,11 +105,11 @@ public class girl1 : MonoBehaviour
 
 		// Random.Range with ints excludes the upper bound. An empty folder gives Range(0,0), which
 		// returns 0, and the indexing below then throws.
-		int r1 = UnityEngine.Random.Range(0, bedRooms.Length);
-		int r2 = UnityEngine.Random.Range(0, streets.Length);
+		int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+		int streetIndex = UnityEngine.Random.Range(0, streets.Length);
 
-		bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[r1];
-		street.GetComponent<SpriteRenderer>().sprite = streets[r2];
+		bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+		street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
 		// The starting position is where moveb returns the model.
 		posX = Girl.transform.position.x;
@@ -354,8 +354,8 @@ public class girl1 : MonoBehaviour
 	public void BackList()
 	{
 		Controller.instance.PlayClick ();
-		foreach (Transform tr in itemList.transform) {
-			tr.gameObject.SetActive (false);
+		foreach (Transform child in itemList.transform) {
+			child.gameObject.SetActive (false);
 		}
 		menuList.SetActive(true);
 		backCBtn.SetActive (false);

@@ -44,14 +44,15 @@ public class girl2 : MonoBehaviour
     {
 
         // Each backdrop sprite is picked at random on every load. Random.Range with ints excludes
-        // the upper bound, so a and b are always valid indexes into a non-empty array.
+        // the upper bound, so bedroomIndex and streetIndex are always valid indexes into a non-empty
+        // array.
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        int a = Random.Range(0, bedRooms.Length);
-        int b = Random.Range(0, streets.Length);
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
 
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[a];
-        street.GetComponent<SpriteRenderer>().sprite = streets[b];
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // This is the dressing-room spot. moveb walks the model back here, and Update snaps to it
         // so frame steps cannot overshoot.
@@ -926,7 +927,7 @@ public class girl2 : MonoBehaviour
             // A saved score marks a repeat play. A 1-star repeat pays 1000 coins instead of 3000.
             if (PlayerPrefs.HasKey("event2P"))
             {
-                int a = PlayerPrefs.GetInt("event2P");
+                int bestScore = PlayerPrefs.GetInt("event2P");
                 // The bands are inclusive at the top. For example, 1500 is 1 star, and 1501 to
                 // 2000 is 2 stars.
                 if (totalp <= 1500)
@@ -957,10 +958,10 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "4";
 
-                    // a is the best score saved by a claim. Above 2500, that claim was itself
+                    // bestScore is the best score saved by a claim. Above 2500, that claim was itself
                     // 4 or 5 stars, so gems turn into coins: 4000 for 4 stars and 5000 for
                     // 5 stars. A repeat at 2500 or below still pays gems.
-                    if (a > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -978,7 +979,7 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (a > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1044,7 +1045,7 @@ public class girl2 : MonoBehaviour
             // 4000.
             if (PlayerPrefs.HasKey("event17P"))
             {
-                int b = PlayerPrefs.GetInt("event17P");
+                int bestScore = PlayerPrefs.GetInt("event17P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -1073,9 +1074,9 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "4";
 
-                    // The 4-star band starts above 3500, so b > 3500 means a previous 4- or 5-star
+                    // The 4-star band starts above 3500, so bestScore > 3500 means a previous 4- or 5-star
                     // claim turns gems into coins here.
-                    if (b > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1093,7 +1094,7 @@ public class girl2 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (b > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1196,7 +1197,7 @@ public class girl2 : MonoBehaviour
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
-                    lvLists = Controller.eventLists.ToList<int>();
+                    lvLists = Controller.eventLists.ToList();
                     if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);

@@ -90,12 +90,13 @@ public class girl3 : MonoBehaviour
         //Change background
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        // Random.Range with int bounds excludes the upper bound, so a and b are always valid
-        // indices. An empty folder gives Length 0 and makes the indexing below throw.
-        int a = Random.Range(0, bedRooms.Length);
-        int b = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[a];
-        street.GetComponent<SpriteRenderer>().sprite = streets[b];
+        // Random.Range with int bounds excludes the upper bound, so bedroomIndex and streetIndex
+        // are always valid indices. An empty folder gives Length 0 and makes the indexing below
+        // throw.
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // Captured before any slide starts, so posX/posY are the layout position. Every later snap
         // reuses posY.
@@ -294,90 +295,90 @@ public class girl3 : MonoBehaviour
         // hooked on every open, whichever list was chosen.
         if (hairList)
         {
-            foreach (Toggle a in hairTg)
+            foreach (Toggle tg in hairTg)
             {
-                a.onValueChanged.RemoveListener(HairOn);
-                a.onValueChanged.AddListener(HairOn);
+                tg.onValueChanged.RemoveListener(HairOn);
+                tg.onValueChanged.AddListener(HairOn);
             }
         }
         if (shirtList)
         {
-            foreach (Toggle a in shirtTg)
+            foreach (Toggle tg in shirtTg)
             {
-                a.onValueChanged.RemoveListener(ShirtOn);
-                a.onValueChanged.AddListener(ShirtOn);
+                tg.onValueChanged.RemoveListener(ShirtOn);
+                tg.onValueChanged.AddListener(ShirtOn);
             }
         }
         if (pantList)
         {
-            foreach (Toggle a in pantTg)
+            foreach (Toggle tg in pantTg)
             {
-                a.onValueChanged.RemoveListener(PantOn);
-                a.onValueChanged.AddListener(PantOn);
+                tg.onValueChanged.RemoveListener(PantOn);
+                tg.onValueChanged.AddListener(PantOn);
             }
         }
         if (coatList)
         {
-            foreach (Toggle a in coatTg)
+            foreach (Toggle tg in coatTg)
             {
-                a.onValueChanged.RemoveListener(CoatOn);
-                a.onValueChanged.AddListener(CoatOn);
+                tg.onValueChanged.RemoveListener(CoatOn);
+                tg.onValueChanged.AddListener(CoatOn);
             }
         }
         if (shoeList)
         {
-            foreach (Toggle a in shoeTg)
+            foreach (Toggle tg in shoeTg)
             {
-                a.onValueChanged.RemoveListener(ShoeOn);
-                a.onValueChanged.AddListener(ShoeOn);
+                tg.onValueChanged.RemoveListener(ShoeOn);
+                tg.onValueChanged.AddListener(ShoeOn);
             }
         }
         if (earList)
         {
-            foreach (Toggle a in earTg)
+            foreach (Toggle tg in earTg)
             {
-                a.onValueChanged.RemoveListener(EarOn);
-                a.onValueChanged.AddListener(EarOn);
+                tg.onValueChanged.RemoveListener(EarOn);
+                tg.onValueChanged.AddListener(EarOn);
             }
         }
         if (bagList)
         {
-            foreach (Toggle a in bagTg)
+            foreach (Toggle tg in bagTg)
             {
-                a.onValueChanged.RemoveListener(BagOn);
-                a.onValueChanged.AddListener(BagOn);
+                tg.onValueChanged.RemoveListener(BagOn);
+                tg.onValueChanged.AddListener(BagOn);
             }
         }
         if (neckList)
         {
-            foreach (Toggle a in neckTg)
+            foreach (Toggle tg in neckTg)
             {
-                a.onValueChanged.RemoveListener(NeckOn);
-                a.onValueChanged.AddListener(NeckOn);
+                tg.onValueChanged.RemoveListener(NeckOn);
+                tg.onValueChanged.AddListener(NeckOn);
             }
         }
         if (hatList)
         {
-            foreach (Toggle a in hatTg)
+            foreach (Toggle tg in hatTg)
             {
-                a.onValueChanged.RemoveListener(HatOn);
-                a.onValueChanged.AddListener(HatOn);
+                tg.onValueChanged.RemoveListener(HatOn);
+                tg.onValueChanged.AddListener(HatOn);
             }
         }
         if (glassList)
         {
-            foreach (Toggle a in glassTg)
+            foreach (Toggle tg in glassTg)
             {
-                a.onValueChanged.RemoveListener(GlassOn);
-                a.onValueChanged.AddListener(GlassOn);
+                tg.onValueChanged.RemoveListener(GlassOn);
+                tg.onValueChanged.AddListener(GlassOn);
             }
         }
         if (sockList)
         {
-            foreach (Toggle a in sockTg)
+            foreach (Toggle tg in sockTg)
             {
-                a.onValueChanged.RemoveListener(SockOn);
-                a.onValueChanged.AddListener(SockOn);
+                tg.onValueChanged.RemoveListener(SockOn);
+                tg.onValueChanged.AddListener(SockOn);
             }
         }
     }
@@ -387,9 +388,9 @@ public class girl3 : MonoBehaviour
         Controller.instance.PlayClick();
         // Hides every item list rather than only the open one, so the state is consistent whatever
         // index was shown.
-        foreach (Transform a in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            a.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
         backCBtn.SetActive(false);
@@ -900,8 +901,7 @@ public class girl3 : MonoBehaviour
             // against 3000 on a first play.
             if (PlayerPrefs.HasKey("event3P"))
             {
-                int g;
-                g = PlayerPrefs.GetInt("event3P");
+                int bestScore = PlayerPrefs.GetInt("event3P");
                 if (totalp <= 1500)
                 {
                     starText.text = "1";
@@ -926,7 +926,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (g > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -942,7 +942,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (g > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1002,8 +1002,7 @@ public class girl3 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event18P"))
             {
-                int g;
-                g = PlayerPrefs.GetInt("event18P");
+                int bestScore = PlayerPrefs.GetInt("event18P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -1028,7 +1027,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (g > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1044,7 +1043,7 @@ public class girl3 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (g > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -45,10 +45,10 @@ public class girl4 : MonoBehaviour
     {
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        int a = Random.Range(0, bedRooms.Length);
-        int b = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[a];
-        street.GetComponent<SpriteRenderer>().sprite = streets[b];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // The starting spot is recorded here so restyling can slide the model back to it.
         posX = Girl.transform.position.x;
@@ -858,7 +858,7 @@ public class girl4 : MonoBehaviour
             if (PlayerPrefs.HasKey("event4P"))
             {
                 // This key holds the best score of the earlier claims.
-                int p = PlayerPrefs.GetInt("event4P");
+                int bestScore = PlayerPrefs.GetInt("event4P");
                 if (totalp <= 1500)
                 {
                     starText.text = "1";
@@ -883,7 +883,7 @@ public class girl4 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (p > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -899,7 +899,7 @@ public class girl4 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (p > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -956,7 +956,7 @@ public class girl4 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event19P"))
             {
-                int p = PlayerPrefs.GetInt("event19P");
+                int bestScore = PlayerPrefs.GetInt("event19P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -984,7 +984,7 @@ public class girl4 : MonoBehaviour
                     // Event19 compares the saved score against 3500 here, while Event4 uses 2500
                     // at the same point. A score of exactly 3500 still counts as not passed, so
                     // the replay pays gems.
-                    if (p > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1000,7 +1000,7 @@ public class girl4 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (p > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1096,7 +1096,7 @@ public class girl4 : MonoBehaviour
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
-                    lvLists = Controller.eventLists.ToList<int>();
+                    lvLists = Controller.eventLists.ToList();
                     if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);
                     Controller.eventLists = lvLists.ToArray();
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);

@@ -31,10 +31,10 @@ public class girl5 : MonoBehaviour
         //bg
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        int randombed = Random.Range(0, bedRooms.Length);
-        int randomstreet = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[randombed];
-        street.GetComponent<SpriteRenderer>().sprite = streets[randomstreet];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         // Start position is cached so moveb can return exactly here.
         posX = Girl.transform.position.x;
         posY = Girl.transform.position.y;
@@ -97,7 +97,7 @@ public class girl5 : MonoBehaviour
     void Update()
     {
         //girl items
-        if (Girl && Girl.activeSelf == true)
+        if (Girl && Girl.activeSelf)
         {
             // Toggle index i selects sprite i, so each Resources folder must hold its sprites in
             // the same order as the toggles under the list, and at least as many.
@@ -110,60 +110,60 @@ public class girl5 : MonoBehaviour
                     GameObject.Find("Hair").GetComponent<SpriteRenderer>().sprite = Hairs[i];
                 }
             }
-            for (int a = 0; a < shirtTg.Length; a++)
+            for (int i = 0; i < shirtTg.Length; i++)
             {
-                if (shirtTg[a].isOn)
+                if (shirtTg[i].isOn)
                 {
-                    GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = Shirts[a];
+                    GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = Shirts[i];
                 }
             }
-            for (int b = 0; b < pantTg.Length; b++)
+            for (int i = 0; i < pantTg.Length; i++)
             {
-                if (pantTg[b].isOn)
+                if (pantTg[i].isOn)
                 {
-                    GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = Pants[b];
+                    GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = Pants[i];
                 }
             }
-            for (int c = 0; c < coatTg.Length; c++)
+            for (int i = 0; i < coatTg.Length; i++)
             {
-                if (coatTg[c].isOn)
+                if (coatTg[i].isOn)
                 {
-                    GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = Coats[c];
+                    GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = Coats[i];
                 }
             }
-            for (int d = 0; d < shoeTg.Length; d++)
+            for (int i = 0; i < shoeTg.Length; i++)
             {
-                if (shoeTg[d].isOn)
+                if (shoeTg[i].isOn)
                 {
-                    GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = Shoes[d];
+                    GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = Shoes[i];
                 }
             }
-            for (int e = 0; e < bagTg.Length; e++)
+            for (int i = 0; i < bagTg.Length; i++)
             {
-                if (bagTg[e].isOn)
+                if (bagTg[i].isOn)
                 {
-                    GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = Bags[e];
+                    GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = Bags[i];
                 }
             }
-            for (int f = 0; f < earTg.Length; f++)
+            for (int i = 0; i < earTg.Length; i++)
             {
-                if (earTg[f].isOn)
+                if (earTg[i].isOn)
                 {
-                    GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = Ears[f];
+                    GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = Ears[i];
                 }
             }
-            for (int g = 0; g < neckTg.Length; g++)
+            for (int i = 0; i < neckTg.Length; i++)
             {
-                if (neckTg[g].isOn)
+                if (neckTg[i].isOn)
                 {
-                    GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = Necks[g];
+                    GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = Necks[i];
                 }
             }
-            for (int h = 0; h < hatTg.Length; h++)
+            for (int i = 0; i < hatTg.Length; i++)
             {
-                if (hatTg[h].isOn)
+                if (hatTg[i].isOn)
                 {
-                    GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = Hats[h];
+                    GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = Hats[i];
                 }
             }
             for (int i = 0; i < sockTg.Length; i++)
@@ -173,17 +173,17 @@ public class girl5 : MonoBehaviour
                     GameObject.Find("Sock").GetComponent<SpriteRenderer>().sprite = Socks[i];
                 }
             }
-            for (int z = 0; z < glassTg.Length; z++)
+            for (int i = 0; i < glassTg.Length; i++)
             {
-                if (glassTg[z].isOn)
+                if (glassTg[i].isOn)
                 {
-                    GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = Glasses[z];
+                    GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = Glasses[i];
                 }
             }
 
 
             //animation
-            if (moven == true)
+            if (moven)
             {
                 Girl.transform.Translate(Vector3.right * 3 * Time.deltaTime);
                 // moven walks right from the start pose to the centre (x = 0) at 3 units per
@@ -196,7 +196,7 @@ public class girl5 : MonoBehaviour
                 }
             }
 
-            if (moveb == true)
+            if (moveb)
             {
                 Girl.transform.Translate(Vector3.left * 3 * Time.deltaTime);
                 // moveb walks back left and stops at the x recorded in Start, so restyling returns
@@ -208,7 +208,7 @@ public class girl5 : MonoBehaviour
                 }
             }
 
-            if (mover == true)
+            if (mover)
             {
                 Girl.transform.Translate(Vector3.left * 3 * Time.deltaTime);
                 // mover walks left to x = -1.1 for the show, after moven has stopped her at 0.
@@ -355,9 +355,9 @@ public class girl5 : MonoBehaviour
     public void BackList()
     {
         Controller.instance.PlayClick();
-        foreach (Transform maxItemList in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            maxItemList.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
         backCBtn.SetActive(false);
@@ -655,7 +655,7 @@ public class girl5 : MonoBehaviour
             // 3000 to 1000 coins.
             if (PlayerPrefs.HasKey("event5P"))
             {
-                int oldp = PlayerPrefs.GetInt("event5P");
+                int bestScore = PlayerPrefs.GetInt("event5P");
                 if (totalp <= 1500)
                 {
                     starText.text = "1";
@@ -684,7 +684,7 @@ public class girl5 : MonoBehaviour
                     // The 4- and 5-star gem reward is granted only while the best saved score for
                     // this event is 2500 or less. Past that it turns into coins, so replays can't
                     // farm gems.
-                    if (oldp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -700,7 +700,7 @@ public class girl5 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (oldp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -761,7 +761,7 @@ public class girl5 : MonoBehaviour
             {
                 // Event20 bands sit 1000 points above Event5: 1 star up to 2500, 2 up to 3000, 3
                 // up to 3500, 4 up to 4000, 5 above.
-                int oldp = PlayerPrefs.GetInt("event20P");
+                int bestScore = PlayerPrefs.GetInt("event20P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -789,7 +789,7 @@ public class girl5 : MonoBehaviour
                     starText.text = "4";
                     // Event20 repays gems only while its saved score is 3500 or less. Like Event5
                     // (2500), this threshold sits at the bottom of the 4-star band.
-                    if (oldp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -805,7 +805,7 @@ public class girl5 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (oldp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -899,7 +899,7 @@ public class girl5 : MonoBehaviour
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
                     Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
-                    lvLists = Controller.eventLists.ToList<int>();
+                    lvLists = Controller.eventLists.ToList();
                     // The next event is added unless the list already holds it, so replays leave
                     // no duplicates in the saved array.
                     if (!lvLists.Contains(i + 1)) lvLists.Add(i + 1);

@@ -33,10 +33,10 @@ public class girl6 : MonoBehaviour
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
         // The bedroom and street backgrounds are picked at random each time the scene loads.
-        int rd = Random.Range(0, bedRooms.Length);
-        int rs = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[rd];
-        street.GetComponent<SpriteRenderer>().sprite = streets[rs];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         // The starting position is kept so that restyling can return the model to it.
         posX = Girl.transform.position.x;
         posY = Girl.transform.position.y;
@@ -202,90 +202,90 @@ public class girl6 : MonoBehaviour
         itemList.transform.GetChild(index).gameObject.SetActive(true);
          if (hairList)
             {
-                foreach (Toggle btnHair in hairTg)
+                foreach (Toggle tg in hairTg)
                 {
-                    btnHair.onValueChanged.RemoveListener(HairOn);
-                    btnHair.onValueChanged.AddListener(HairOn);
+                    tg.onValueChanged.RemoveListener(HairOn);
+                    tg.onValueChanged.AddListener(HairOn);
                 }
             }
             if (shirtList)
             {
-                foreach (Toggle btnShirt in shirtTg)
+                foreach (Toggle tg in shirtTg)
                 {
-                    btnShirt.onValueChanged.RemoveListener(ShirtOn);
-                    btnShirt.onValueChanged.AddListener(ShirtOn);
+                    tg.onValueChanged.RemoveListener(ShirtOn);
+                    tg.onValueChanged.AddListener(ShirtOn);
                 }
             }
             if (pantList)
             {
-                foreach (Toggle btnPant in pantTg)
+                foreach (Toggle tg in pantTg)
                 {
-                    btnPant.onValueChanged.RemoveListener(PantOn);
-                    btnPant.onValueChanged.AddListener(PantOn);
+                    tg.onValueChanged.RemoveListener(PantOn);
+                    tg.onValueChanged.AddListener(PantOn);
                 }
             }
             if (coatList)
             {
-                foreach (Toggle btnCoat in coatTg)
+                foreach (Toggle tg in coatTg)
                 {
-                    btnCoat.onValueChanged.RemoveListener(CoatOn);
-                    btnCoat.onValueChanged.AddListener(CoatOn);
+                    tg.onValueChanged.RemoveListener(CoatOn);
+                    tg.onValueChanged.AddListener(CoatOn);
                 }
             }
              if (shoeList)
             {
-                foreach (Toggle btnShoe in shoeTg)
+                foreach (Toggle tg in shoeTg)
                 {
-                    btnShoe.onValueChanged.RemoveListener(ShoeOn);
-                    btnShoe.onValueChanged.AddListener(ShoeOn);
+                    tg.onValueChanged.RemoveListener(ShoeOn);
+                    tg.onValueChanged.AddListener(ShoeOn);
                 }
             }
              if (earList)
             {
-                foreach (Toggle btnEar in earTg)
+                foreach (Toggle tg in earTg)
                 {
-                    btnEar.onValueChanged.RemoveListener(EarOn);
-                    btnEar.onValueChanged.AddListener(EarOn);
+                    tg.onValueChanged.RemoveListener(EarOn);
+                    tg.onValueChanged.AddListener(EarOn);
                 }
             }
              if (bagList)
             {
-                foreach (Toggle btnBag in bagTg)
+                foreach (Toggle tg in bagTg)
                 {
-                    btnBag.onValueChanged.RemoveListener(BagOn);
-                    btnBag.onValueChanged.AddListener(BagOn);
+                    tg.onValueChanged.RemoveListener(BagOn);
+                    tg.onValueChanged.AddListener(BagOn);
                 }
             }
              if (neckList)
             {
-                foreach (Toggle btnNeck in neckTg)
+                foreach (Toggle tg in neckTg)
                 {
-                    btnNeck.onValueChanged.RemoveListener(NeckOn);
-                    btnNeck.onValueChanged.AddListener(NeckOn);
+                    tg.onValueChanged.RemoveListener(NeckOn);
+                    tg.onValueChanged.AddListener(NeckOn);
                 }
             }
              if (hatList)
             {
-                foreach (Toggle btnHat in hatTg)
+                foreach (Toggle tg in hatTg)
                 {
-                    btnHat.onValueChanged.RemoveListener(HatOn);
-                    btnHat.onValueChanged.AddListener(HatOn);
+                    tg.onValueChanged.RemoveListener(HatOn);
+                    tg.onValueChanged.AddListener(HatOn);
                 }
             }
              if (glassList)
             {
-                foreach (Toggle btnGlass in glassTg)
+                foreach (Toggle tg in glassTg)
                 {
-                    btnGlass.onValueChanged.RemoveListener(GlassOn);
-                    btnGlass.onValueChanged.AddListener(GlassOn);
+                    tg.onValueChanged.RemoveListener(GlassOn);
+                    tg.onValueChanged.AddListener(GlassOn);
                 }
             }
              if (sockList)
             {
-                foreach (Toggle btnSock in sockTg)
+                foreach (Toggle tg in sockTg)
                 {
-                    btnSock.onValueChanged.RemoveListener(SockOn);
-                    btnSock.onValueChanged.AddListener(SockOn);
+                    tg.onValueChanged.RemoveListener(SockOn);
+                    tg.onValueChanged.AddListener(SockOn);
                 }
             }
     }
@@ -801,13 +801,13 @@ public class girl6 : MonoBehaviour
         // For a first play, a score of 2200 gives 3 stars and 10000 coins.
         if (SceneManager.GetActiveScene().name == "Event6")
         {
-            // A saved score means this event was played before, and ep is the best score that was
+            // A saved score means this event was played before, and bestScore is the best score that was
             // stored by a claim. Replays pay less: one star gives 1000 coins instead of
             // 3000, and four or five stars give coins instead of gems once the previous score was
             // above 2500.
             if (PlayerPrefs.HasKey("event6P"))
             {
-                int ep = PlayerPrefs.GetInt("event6P");
+                int bestScore = PlayerPrefs.GetInt("event6P");
                 if (totalp <= 1500)
                 {
                     starText.text = "1";
@@ -832,7 +832,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (ep > 2500)
+                    if (bestScore > 2500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -848,7 +848,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (ep > 2500)
+                    if (bestScore > 2500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -904,7 +904,7 @@ public class girl6 : MonoBehaviour
             // 3000, 3500 and 4000, and the replay gem cut-off is a previous score above 3500.
             if (PlayerPrefs.HasKey("event21P"))
             {
-                int ep = PlayerPrefs.GetInt("event21P");
+                int bestScore = PlayerPrefs.GetInt("event21P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -929,7 +929,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (ep > 3500)
+                    if (bestScore > 3500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -945,7 +945,7 @@ public class girl6 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (ep > 3500)
+                    if (bestScore > 3500)
                      {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
