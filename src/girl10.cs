@@ -32,10 +32,10 @@ public class girl10 : MonoBehaviour
         streets = Resources.LoadAll<Sprite>("streets");
         // Random.Range with int bounds excludes the maximum, so every index from 0 to Length - 1
         // is possible.
-        int bRand = UnityEngine.Random.Range(0, bedRooms.Length);
-        int stRand = UnityEngine.Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bRand];
-        street.GetComponent<SpriteRenderer>().sprite = streets[stRand];
+        int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+        int streetIndex = UnityEngine.Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // The starting position is kept so the restyle walk can return exactly here.
         posX = Girl.transform.position.x;
@@ -178,7 +178,7 @@ public class girl10 : MonoBehaviour
             }
 
 
-            if (moven == true)
+            if (moven)
             {
                 // The girl walks right at 3 units per second until x reaches 0, then snaps to 0.
                 // The overshoot from the last frame is discarded.
@@ -190,7 +190,7 @@ public class girl10 : MonoBehaviour
                     Girl.transform.position = new Vector3(0f, posY, 74f);
                 }
             }
-            if (moveb == true)
+            if (moveb)
             {
                 Girl.transform.Translate(Vector3.left * 3f * Time.deltaTime);
                 // The restyle walk goes left until she is back at the saved start x.
@@ -200,7 +200,7 @@ public class girl10 : MonoBehaviour
                     Girl.transform.position = new Vector3(posX, posY, 74f);
                 }
             }
-            if (mover == true)
+            if (mover)
             {
                 Girl.transform.Translate(Vector3.left * 3f * Time.deltaTime);
                 // On the street she walks left and stops at x = -1.1.
@@ -241,64 +241,64 @@ public class girl10 : MonoBehaviour
 
         if (hairList)
         {
-            foreach (Toggle t in hairTg)
+            foreach (Toggle tg in hairTg)
             {
-                t.onValueChanged.RemoveListener(HairOn);
-                t.onValueChanged.AddListener(HairOn);
+                tg.onValueChanged.RemoveListener(HairOn);
+                tg.onValueChanged.AddListener(HairOn);
             }
         }
 
         if (shirtList)
         {
-            foreach (Toggle t in shirtTg)
+            foreach (Toggle tg in shirtTg)
             {
-                t.onValueChanged.RemoveListener(ShirtOn);
-                t.onValueChanged.AddListener(ShirtOn);
+                tg.onValueChanged.RemoveListener(ShirtOn);
+                tg.onValueChanged.AddListener(ShirtOn);
             }
         }
 
         if (pantList)
         {
-            foreach (Toggle t in pantTg)
+            foreach (Toggle tg in pantTg)
             {
-                t.onValueChanged.RemoveListener(PantOn);
-                t.onValueChanged.AddListener(PantOn);
+                tg.onValueChanged.RemoveListener(PantOn);
+                tg.onValueChanged.AddListener(PantOn);
             }
         }
 
         if (coatList)
         {
-            foreach (Toggle t in coatTg)
+            foreach (Toggle tg in coatTg)
             {
-                t.onValueChanged.RemoveListener(CoatOn);
-                t.onValueChanged.AddListener(CoatOn);
+                tg.onValueChanged.RemoveListener(CoatOn);
+                tg.onValueChanged.AddListener(CoatOn);
             }
         }
 
         if (shoeList)
         {
-            foreach (Toggle t in shoeTg)
+            foreach (Toggle tg in shoeTg)
             {
-                t.onValueChanged.RemoveListener(ShoeOn);
-                t.onValueChanged.AddListener(ShoeOn);
+                tg.onValueChanged.RemoveListener(ShoeOn);
+                tg.onValueChanged.AddListener(ShoeOn);
             }
         }
 
         if (earList)
         {
-            foreach (Toggle t in earTg)
+            foreach (Toggle tg in earTg)
             {
-                t.onValueChanged.RemoveListener(EarOn);
-                t.onValueChanged.AddListener(EarOn);
+                tg.onValueChanged.RemoveListener(EarOn);
+                tg.onValueChanged.AddListener(EarOn);
             }
         }
 
         if (bagList)
         {
-            foreach (Toggle t in bagTg)
+            foreach (Toggle tg in bagTg)
             {
-                t.onValueChanged.RemoveListener(BagOn);
-                t.onValueChanged.AddListener(BagOn);
+                tg.onValueChanged.RemoveListener(BagOn);
+                tg.onValueChanged.AddListener(BagOn);
             }
         }
 
@@ -345,9 +345,9 @@ public class girl10 : MonoBehaviour
     {
         Controller.instance.PlayClick();
         // Every item panel is hidden, whichever one was open, before the menu is shown again.
-        foreach (Transform t in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            t.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
         backCBtn.SetActive(false);
@@ -893,9 +893,9 @@ public class girl10 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event10P"))
             {
-                // hp is this event's best score from the earlier claims. It has to be read here,
+                // bestScore is this event's best score from the earlier claims. It has to be read here,
                 // before ClaimRewards may raise the key to the new totalp.
-                int hp = PlayerPrefs.GetInt("event10P");
+                int bestScore = PlayerPrefs.GetInt("event10P");
                 // The bounds are inclusive at the top, so a score of exactly 1500 earns 1 star and
                 // 1501 earns 2.
                 if (totalp <= 1500)
@@ -926,7 +926,7 @@ public class girl10 : MonoBehaviour
                     starText.text = "4";
                     // Tiers 4 and 5 pay gems only while the best claimed score is 2500 or less.
                     // Once it is above 2500, the same tiers pay coins instead.
-                    if (hp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -942,7 +942,7 @@ public class girl10 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (hp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1001,7 +1001,7 @@ public class girl10 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event25P"))
             {
-                int hp = PlayerPrefs.GetInt("event25P");
+                int bestScore = PlayerPrefs.GetInt("event25P");
                 // Event25 uses the same five tiers shifted up by 1000: up to 2500, 3000, 3500,
                 // 4000, then above 4000.
                 if (totalp <= 2500)
@@ -1030,7 +1030,7 @@ public class girl10 : MonoBehaviour
                     starText.text = "4";
                     // Here the gem or coin switch compares the last score against 3500, the 4-star
                     // tier's lower edge, not 2500.
-                    if (hp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1046,7 +1046,7 @@ public class girl10 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (hp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -1118,7 +1118,7 @@ public class girl10 : MonoBehaviour
 
         if (SceneManager.GetActiveScene().name == "Event10")
         {
-            // The saved score becomes hp on the next play of this event and switches tiers 4 and 5
+            // The saved score becomes bestScore on the next play of this event and switches tiers 4 and 5
             // to coins once it is high enough.
             PlayerPrefs.SetInt("event10P", Mathf.Max(totalp, PlayerPrefs.GetInt("event10P")));
         }

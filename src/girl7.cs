@@ -33,10 +33,10 @@ public class girl7 : MonoBehaviour
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
         // A random bedroom and street background is picked for each visit to the level.
-        int r = UnityEngine.Random.Range(0, bedRooms.Length);
-        int i = UnityEngine.Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[r];
-        street.GetComponent<SpriteRenderer>().sprite = streets[i];
+        int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+        int streetIndex = UnityEngine.Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         // The starting position is recorded before any movement so that restyling can bring the
         // model back to it.
         posX = Girl.transform.position.x;
@@ -77,12 +77,12 @@ public class girl7 : MonoBehaviour
             Controller.gem = PlayerPrefs.GetInt("gem");
         }
         menuBtns = menuList.transform.GetChild(0).GetComponentsInChildren<Button>();
-        for (int t = 0; t < menuBtns.Length; t++)
+        for (int i = 0; i < menuBtns.Length; i++)
         {
-            // Passing t into a separate method gives each lambda its own copy of the index. A
-            // lambda capturing t directly in this loop would see the final loop value for every
+            // Passing i into a separate method gives each lambda its own copy of the index. A
+            // lambda capturing i directly in this loop would see the final loop value for every
             // button.
-            SelectList(t);
+            SelectList(i);
         }
         // This runs once at start so totalp already reflects the toggles that are on by default,
         // even if the player previews without changing anything.
@@ -91,86 +91,86 @@ public class girl7 : MonoBehaviour
 
     void Update()
     {
-        // Toggle t in each list shows sprite t of the matching array, so every toggle list and its
+        // Toggle i in each list shows sprite i of the matching array, so every toggle list and its
         // sprite folder must have the same count and order. This runs every frame so the model
         // always mirrors the current toggle state.
         if (Girl && Girl.activeSelf)
         {
-            for (int t = 0; t < hairTg.Length; t++)
+            for (int i = 0; i < hairTg.Length; i++)
             {
-                if (hairTg[t].isOn)
+                if (hairTg[i].isOn)
                 {
-                    GameObject.Find("Hair").GetComponent<SpriteRenderer>().sprite = Hairs[t];
+                    GameObject.Find("Hair").GetComponent<SpriteRenderer>().sprite = Hairs[i];
                 }
             }
-            for (int t = 0; t < shirtTg.Length; t++)
+            for (int i = 0; i < shirtTg.Length; i++)
             {
-                if (shirtTg[t].isOn)
+                if (shirtTg[i].isOn)
                 {
-                    GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = Shirts[t];
+                    GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = Shirts[i];
                 }
             }
-            for (int t = 0; t < pantTg.Length; t++)
+            for (int i = 0; i < pantTg.Length; i++)
             {
-                if (pantTg[t].isOn)
+                if (pantTg[i].isOn)
                 {
-                    GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = Pants[t];
+                    GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = Pants[i];
                 }
             }
-            for (int t = 0; t < coatTg.Length; t++)
+            for (int i = 0; i < coatTg.Length; i++)
             {
-                if (coatTg[t].isOn)
+                if (coatTg[i].isOn)
                 {
-                    GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = Coats[t];
+                    GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = Coats[i];
                 }
             }
-            for (int t = 0; t < shoeTg.Length; t++)
+            for (int i = 0; i < shoeTg.Length; i++)
             {
-                if (shoeTg[t].isOn)
+                if (shoeTg[i].isOn)
                 {
-                    GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = Shoes[t];
+                    GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = Shoes[i];
                 }
             }
-            for (int t = 0; t < bagTg.Length; t++)
+            for (int i = 0; i < bagTg.Length; i++)
             {
-                if (bagTg[t].isOn)
+                if (bagTg[i].isOn)
                 {
-                    GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = Bags[t];
+                    GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = Bags[i];
                 }
             }
-            for (int t = 0; t < earTg.Length; t++)
+            for (int i = 0; i < earTg.Length; i++)
             {
-                if (earTg[t].isOn)
+                if (earTg[i].isOn)
                 {
-                    GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = Ears[t];
+                    GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = Ears[i];
                 }
             }
-            for (int t = 0; t < neckTg.Length; t++)
+            for (int i = 0; i < neckTg.Length; i++)
             {
-                if (neckTg[t].isOn)
+                if (neckTg[i].isOn)
                 {
-                    GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = Necks[t];
+                    GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = Necks[i];
                 }
             }
-            for (int t = 0; t < hatTg.Length; t++)
+            for (int i = 0; i < hatTg.Length; i++)
             {
-                if (hatTg[t].isOn)
+                if (hatTg[i].isOn)
                 {
-                    GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = Hats[t];
+                    GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = Hats[i];
                 }
             }
-            for (int t = 0; t < sockTg.Length; t++)
+            for (int i = 0; i < sockTg.Length; i++)
             {
-                if (sockTg[t].isOn)
+                if (sockTg[i].isOn)
                 {
-                    GameObject.Find("Sock").GetComponent<SpriteRenderer>().sprite = Socks[t];
+                    GameObject.Find("Sock").GetComponent<SpriteRenderer>().sprite = Socks[i];
                 }
             }
-            for (int t = 0; t < glassTg.Length; t++)
+            for (int i = 0; i < glassTg.Length; i++)
             {
-                if (glassTg[t].isOn)
+                if (glassTg[i].isOn)
                 {
-                    GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = Glasses[t];
+                    GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = Glasses[i];
                 }
             }
             //movement
@@ -829,10 +829,10 @@ public class girl7 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event7P"))
             {
-                // checkP is the best totalp stored by ClaimRewards for Event7. At 4 or 5
+                // bestScore is the best totalp stored by ClaimRewards for Event7. At 4 or 5
                 // stars, gems are only paid while that stored score is 2500 or less; once a claim
                 // above 2500 has been saved, those tiers pay coins instead.
-                int checkP = PlayerPrefs.GetInt("event7P");
+                int bestScore = PlayerPrefs.GetInt("event7P");
                 // Event7 stars come from totalp in bands of 500: up to 1500 is 1 star, and above
                 // 3000 is 5 stars. For example, 2200 falls in (2000, 2500], giving 3 stars and
                 // 10000 coins.
@@ -862,7 +862,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (checkP > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -878,7 +878,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (checkP > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -937,12 +937,12 @@ public class girl7 : MonoBehaviour
         else
             if (SceneManager.GetActiveScene().name == "Event22")
         {
-            // checkP here is the totalp saved by the last Event22 claim.
+            // bestScore here is the totalp saved by the last Event22 claim.
             if (PlayerPrefs.HasKey("event22P"))
             {
-                int checkP = PlayerPrefs.GetInt("event22P");
+                int bestScore = PlayerPrefs.GetInt("event22P");
                 // Event22 uses the same layout as Event7 with every band shifted up by 1000. For
-                // example, 3700 gives 4 stars. On replays the gem cut-off for checkP is 3500, not
+                // example, 3700 gives 4 stars. On replays the gem cut-off for bestScore is 3500, not
                 // 2500.
                 if (totalp <= 2500)
                 {
@@ -968,7 +968,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (checkP > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -984,7 +984,7 @@ public class girl7 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (checkP > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

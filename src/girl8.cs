@@ -28,10 +28,10 @@ public class girl8 : MonoBehaviour
         streets = Resources.LoadAll<Sprite>("streets");
         // Random.Range with int bounds excludes the upper bound, so any loaded background can be
         // picked. An empty Resources folder makes Range return 0 and indexing then throws.
-        int rindex1 = UnityEngine.Random.Range(0, bedRooms.Length);
-        int rindex2 = UnityEngine.Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[rindex1];
-        street.GetComponent<SpriteRenderer>().sprite = streets[rindex2];
+        int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+        int streetIndex = UnityEngine.Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         posX = Girl.transform.position.x;
         posY = Girl.transform.position.y;
         Hairs = Resources.LoadAll<Sprite>("girl8/Hairs");
@@ -341,9 +341,9 @@ public class girl8 : MonoBehaviour
     public void BackList()
     {
         Controller.instance.PlayClick();
-        foreach (Transform g in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            g.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
 
@@ -860,7 +860,7 @@ public class girl8 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event8P"))
             {
-                int oldp = PlayerPrefs.GetInt("event8P");
+                int bestScore = PlayerPrefs.GetInt("event8P");
                 // Tier bounds are upper-inclusive: 1500 is 1 star and 1501 is 2 stars. Each later
                 // else-if also checks the lower bound, which repeats what the earlier branch
                 // already ruled out.
@@ -893,7 +893,7 @@ public class girl8 : MonoBehaviour
                     // The 4 and 5 star tiers pay gems only when the saved score for this event was
                     // 2500 or less. A replay after a saved score above 2500 pays coins instead,
                     // e.g. saved 2600 and now 3100 gives 5000 coins, not 2 gems.
-                    if (oldp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -911,7 +911,7 @@ public class girl8 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (oldp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -971,7 +971,7 @@ public class girl8 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event23P"))
             {
-                int oldp = PlayerPrefs.GetInt("event23P");
+                int bestScore = PlayerPrefs.GetInt("event23P");
                 // Event23 moves every bound up by 1000 from Event8: 2500, 3000, 3500 and 4000.
                 if (totalp <= 2500)
                 {
@@ -1000,7 +1000,7 @@ public class girl8 : MonoBehaviour
 
                     // Same rule as Event8 but the cutoff is 3500: a replay reaching 4 or 5 stars
                     // pays coins only if the saved event23P score is above 3500.
-                    if (oldp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1018,7 +1018,7 @@ public class girl8 : MonoBehaviour
                 {
                     starText.text = "5";
 
-                    if (oldp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

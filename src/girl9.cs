@@ -83,10 +83,10 @@ public class girl9 : MonoBehaviour
     {
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        int rand1 = Random.Range(0, bedRooms.Length);
-        int rand2 = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[rand1];
-        street.GetComponent<SpriteRenderer>().sprite = streets[rand2];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // Start position is kept so the restyle walk can return exactly there.
         posX = Girl.transform.position.x;
@@ -400,9 +400,9 @@ public class girl9 : MonoBehaviour
     public void BackList()
     {
         Controller.instance.PlayClick();
-        foreach (Transform i in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            i.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
 
         menuList.SetActive(true);
@@ -940,7 +940,7 @@ public class girl9 : MonoBehaviour
             // coins instead of gems.
             if (PlayerPrefs.HasKey("event9P"))
             {
-                int saveEvent9P = PlayerPrefs.GetInt("event9P");
+                int bestScore = PlayerPrefs.GetInt("event9P");
                 // Tier bounds are inclusive at the top, for example 1500 gives 1 star and 1501
                 // gives 2; a score of 3000 gives 4 stars.
                 if (totalp <= 1500)
@@ -967,7 +967,7 @@ public class girl9 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = 4.ToString();
-                    if (saveEvent9P > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 4000.ToString();
@@ -983,7 +983,7 @@ public class girl9 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = 5.ToString();
-                    if (saveEvent9P > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 5000.ToString();
@@ -1040,7 +1040,7 @@ public class girl9 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event24P"))
             {
-                int saveEvent24P = PlayerPrefs.GetInt("event24P");
+                int bestScore = PlayerPrefs.GetInt("event24P");
                 if (totalp <= 2500)
                 {
                     starText.text = 1.ToString();
@@ -1067,7 +1067,7 @@ public class girl9 : MonoBehaviour
                     starText.text = 4.ToString();
                     // Event24 uses thresholds 1000 higher per star than Event9, and its gem cut-off
                     // is 3500, not 2500.
-                    if (saveEvent24P > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 4000.ToString();
@@ -1083,7 +1083,7 @@ public class girl9 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = 5.ToString();
-                    if (saveEvent24P > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = 5000.ToString();
