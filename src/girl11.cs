@@ -108,10 +108,10 @@ public class girl11 : MonoBehaviour
         streets = Resources.LoadAll<Sprite>("streets");           
         // Random.Range with int bounds excludes the max, so the index is always valid. An empty
         // Resources folder gives length 0, and indexing that array throws.
-        int bg = Random.Range(0, bedRooms.Length);
-        int st = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bg];
-        street.GetComponent<SpriteRenderer>().sprite = streets[st];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         // The starting position is remembered so the walk back in ChangeStyle stops exactly where
         // the model began.
@@ -309,90 +309,90 @@ public class girl11 : MonoBehaviour
         itemList.transform.GetChild(index).gameObject.SetActive(true);
         if (hairList)
         {
-            foreach (Toggle hr in hairTg)
+            foreach (Toggle tg in hairTg)
             {
-                hr.onValueChanged.RemoveListener(HairOn);
-                hr.onValueChanged.AddListener(HairOn);
+                tg.onValueChanged.RemoveListener(HairOn);
+                tg.onValueChanged.AddListener(HairOn);
             }
         }
         if (shirtList)
         {
-            foreach (Toggle sr in shirtTg)
+            foreach (Toggle tg in shirtTg)
             {
-                sr.onValueChanged.RemoveListener(ShirtOn);
-                sr.onValueChanged.AddListener(ShirtOn);
+                tg.onValueChanged.RemoveListener(ShirtOn);
+                tg.onValueChanged.AddListener(ShirtOn);
             }
         }
         if (pantList)
         {
-            foreach (Toggle pn in pantTg)
+            foreach (Toggle tg in pantTg)
             {
-                pn.onValueChanged.RemoveListener(PantOn);
-                pn.onValueChanged.AddListener(PantOn);
+                tg.onValueChanged.RemoveListener(PantOn);
+                tg.onValueChanged.AddListener(PantOn);
             }
         }
         if (coatList)
         {
-            foreach (Toggle ct in coatTg)
+            foreach (Toggle tg in coatTg)
             {
-                ct.onValueChanged.RemoveListener(CoatOn);
-                ct.onValueChanged.AddListener(CoatOn);
+                tg.onValueChanged.RemoveListener(CoatOn);
+                tg.onValueChanged.AddListener(CoatOn);
             }
         }
         if (shoeList)
         {
-            foreach (Toggle ea in shoeTg)
+            foreach (Toggle tg in shoeTg)
             {
-                ea.onValueChanged.RemoveListener(ShoeOn);
-                ea.onValueChanged.AddListener(ShoeOn);
+                tg.onValueChanged.RemoveListener(ShoeOn);
+                tg.onValueChanged.AddListener(ShoeOn);
             }
         }
         if (earList)
         {
-            foreach (Toggle eg in earTg)
+            foreach (Toggle tg in earTg)
             {
-                eg.onValueChanged.RemoveListener(EarOn);
-                eg.onValueChanged.AddListener(EarOn);
+                tg.onValueChanged.RemoveListener(EarOn);
+                tg.onValueChanged.AddListener(EarOn);
             }
         }
         if (bagList)
         {
-            foreach (Toggle gs in bagTg)
+            foreach (Toggle tg in bagTg)
             {
-                gs.onValueChanged.RemoveListener(BagOn);
-                gs.onValueChanged.AddListener(BagOn);
+                tg.onValueChanged.RemoveListener(BagOn);
+                tg.onValueChanged.AddListener(BagOn);
             }
         }
         if (neckList)
         {
-            foreach (Toggle jk in neckTg)
+            foreach (Toggle tg in neckTg)
             {
-                jk.onValueChanged.RemoveListener(NeckOn);
-                jk.onValueChanged.AddListener(NeckOn);
+                tg.onValueChanged.RemoveListener(NeckOn);
+                tg.onValueChanged.AddListener(NeckOn);
             }
         }
         if (hatList)
         {
-            foreach (Toggle kl in hatTg)
+            foreach (Toggle tg in hatTg)
             {
-                kl.onValueChanged.RemoveListener(HatOn);
-                kl.onValueChanged.AddListener(HatOn);
+                tg.onValueChanged.RemoveListener(HatOn);
+                tg.onValueChanged.AddListener(HatOn);
             }
         }
         if (glassList)
         {
-            foreach (Toggle qw in glassTg)
+            foreach (Toggle tg in glassTg)
             {
-                qw.onValueChanged.RemoveListener(GlassOn);
-                qw.onValueChanged.AddListener(GlassOn);
+                tg.onValueChanged.RemoveListener(GlassOn);
+                tg.onValueChanged.AddListener(GlassOn);
             }
         }
         if (sockList)
         {
-            foreach (Toggle ds in sockTg)
+            foreach (Toggle tg in sockTg)
             {
-                ds.onValueChanged.RemoveListener(SockOn);
-                ds.onValueChanged.AddListener(SockOn);
+                tg.onValueChanged.RemoveListener(SockOn);
+                tg.onValueChanged.AddListener(SockOn);
             }
         }
     }
@@ -402,9 +402,9 @@ public class girl11 : MonoBehaviour
         //plays bt click sound
         Controller.instance.PlayClick();
 
-        foreach (Transform lt in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            lt.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
         backCBtn.SetActive(false);
@@ -735,7 +735,7 @@ public class girl11 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event11P"))
             {
-                int i = PlayerPrefs.GetInt("event11P");
+                int bestScore = PlayerPrefs.GetInt("event11P");
 
                 if (totalp <= 1500)
                 {
@@ -761,7 +761,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (i > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -777,7 +777,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (i > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -834,7 +834,7 @@ public class girl11 : MonoBehaviour
         {
             if (PlayerPrefs.HasKey("event26P"))
             {
-                int i = PlayerPrefs.GetInt("event26P");
+                int bestScore = PlayerPrefs.GetInt("event26P");
 
                 if (totalp <= 2500)
                 {
@@ -860,7 +860,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (i > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -876,7 +876,7 @@ public class girl11 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (i > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

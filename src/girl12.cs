@@ -44,10 +44,10 @@ public class girl12 : MonoBehaviour
         streets = Resources.LoadAll<Sprite>("streets");
         // Both backgrounds are picked at random each time the scene loads. An empty resource
         // folder makes Range return 0 and the index then fails.
-        int bad = UnityEngine.Random.Range(0, bedRooms.Length);
-        int strn = UnityEngine.Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bad];
-        street.GetComponent<SpriteRenderer>().sprite = streets[strn];
+        int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+        int streetIndex = UnityEngine.Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         // The model's starting position is saved so the walk back in Update can stop exactly
         // there.
         posX = Girl.transform.position.x;
@@ -339,9 +339,9 @@ public class girl12 : MonoBehaviour
     public void BackList()
     {
         Controller.instance.PlayClick();
-        foreach (Transform tf in itemList.transform)
+        foreach (Transform child in itemList.transform)
         {
-            tf.gameObject.SetActive(false);
+            child.gameObject.SetActive(false);
         }
         menuList.SetActive(true);
         backCBtn.SetActive(false);
@@ -856,10 +856,10 @@ public class girl12 : MonoBehaviour
             // 1500 2000 2500 3000
             if (PlayerPrefs.HasKey("event12P"))
             {
-                // a is the best score saved from the claims. A replay pays 1000 instead of 3000 for
+                // bestScore is the best score saved from the claims. A replay pays 1000 instead of 3000 for
                 // one star, and pays coins in place of gems for four or five stars when the
                 // earlier score was above 2500, which is where four stars start.
-                int a = PlayerPrefs.GetInt("event12P");
+                int bestScore = PlayerPrefs.GetInt("event12P");
                 if (totalp <= 1500)
                 {
                     starText.text = "1";
@@ -884,7 +884,7 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 2500 && totalp <= 3000)
                 {
                     starText.text = "4";
-                    if (a > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -900,7 +900,7 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (a > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -960,7 +960,7 @@ public class girl12 : MonoBehaviour
             // 2500 3000 3500 4000
             if (PlayerPrefs.HasKey("event27P"))
             {
-                int a = PlayerPrefs.GetInt("event27P");
+                int bestScore = PlayerPrefs.GetInt("event27P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -985,9 +985,9 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    // Here the replay test is a > 3500, the four-star range, so an earlier
+                    // Here the replay test is bestScore > 3500, the four-star range, so an earlier
                     // four-star score pays coins.
-                    if (a > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -1003,7 +1003,7 @@ public class girl12 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (a > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

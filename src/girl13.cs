@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -40,7 +39,7 @@ public class girl13 : MonoBehaviour
 			this.Hats = Resources.LoadAll<Sprite>("girl13/Hats");
 			this.Glasses = Resources.LoadAll<Sprite>("girl13/Glasses");
 			this.Socks = Resources.LoadAll<Sprite>("girl13/Socks");
-			this.nextBtn.GetComponent<Button>().onClick.AddListener(new UnityAction(this.PreviewStyle));
+			this.nextBtn.GetComponent<Button>().onClick.AddListener(this.PreviewStyle);
 			// Only toggles under the first child of each list are collected. Their order in the
 			// hierarchy sets the index used for both sprite and points.
 			this.hairTg = this.hairList.transform.GetChild(0).GetComponentsInChildren<Toggle>();
@@ -93,74 +92,74 @@ public class girl13 : MonoBehaviour
 						GameObject.Find("Hair").GetComponent<SpriteRenderer>().sprite = this.Hairs[i];
 					}
 				}
-				for (int j = 0; j < this.shirtTg.Length; j++)
+				for (int i = 0; i < this.shirtTg.Length; i++)
 				{
-					if (this.shirtTg[j].isOn)
+					if (this.shirtTg[i].isOn)
 					{
-						GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = this.Shirts[j];
+						GameObject.Find("Shirt").GetComponent<SpriteRenderer>().sprite = this.Shirts[i];
 					}
 				}
-				for (int k = 0; k < this.pantTg.Length; k++)
+				for (int i = 0; i < this.pantTg.Length; i++)
 				{
-					if (this.pantTg[k].isOn)
+					if (this.pantTg[i].isOn)
 					{
-						GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = this.Pants[k];
+						GameObject.Find("Pan").GetComponent<SpriteRenderer>().sprite = this.Pants[i];
 					}
 				}
-				for (int l = 0; l < this.coatTg.Length; l++)
+				for (int i = 0; i < this.coatTg.Length; i++)
 				{
-					if (this.coatTg[l].isOn)
+					if (this.coatTg[i].isOn)
 					{
-						GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = this.Coats[l];
+						GameObject.Find("Coat").GetComponent<SpriteRenderer>().sprite = this.Coats[i];
 					}
 				}
-				for (int m = 0; m < this.shoeTg.Length; m++)
+				for (int i = 0; i < this.shoeTg.Length; i++)
 				{
-					if (this.shoeTg[m].isOn)
+					if (this.shoeTg[i].isOn)
 					{
-						GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = this.Shoes[m];
+						GameObject.Find("Shoe").GetComponent<SpriteRenderer>().sprite = this.Shoes[i];
 					}
 				}
-				for (int n = 0; n < this.bagTg.Length; n++)
+				for (int i = 0; i < this.bagTg.Length; i++)
 				{
-					if (this.bagTg[n].isOn)
+					if (this.bagTg[i].isOn)
 					{
-						GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = this.Bags[n];
+						GameObject.Find("Bag").GetComponent<SpriteRenderer>().sprite = this.Bags[i];
 					}
 				}
-				for (int earIndex = 0; earIndex < this.earTg.Length; earIndex++)
+				for (int i = 0; i < this.earTg.Length; i++)
 				{
-					if (this.earTg[earIndex].isOn)
+					if (this.earTg[i].isOn)
 					{
-						GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = this.Ears[earIndex];
+						GameObject.Find("Ear").GetComponent<SpriteRenderer>().sprite = this.Ears[i];
 					}
 				}
-				for (int neckIndex = 0; neckIndex < this.neckTg.Length; neckIndex++)
+				for (int i = 0; i < this.neckTg.Length; i++)
 				{
-					if (this.neckTg[neckIndex].isOn)
+					if (this.neckTg[i].isOn)
 					{
-						GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = this.Necks[neckIndex];
+						GameObject.Find("Neck").GetComponent<SpriteRenderer>().sprite = this.Necks[i];
 					}
 				}
-				for (int hatIndex = 0; hatIndex < this.hatTg.Length; hatIndex++)
+				for (int i = 0; i < this.hatTg.Length; i++)
 				{
-					if (this.hatTg[hatIndex].isOn)
+					if (this.hatTg[i].isOn)
 					{
-						GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = this.Hats[hatIndex];
+						GameObject.Find("Hat").GetComponent<SpriteRenderer>().sprite = this.Hats[i];
 					}
 				}
-				for (int sockIndex = 0; sockIndex < this.sockTg.Length; sockIndex++)
+				for (int i = 0; i < this.sockTg.Length; i++)
 				{
-					if (this.sockTg[sockIndex].isOn)
+					if (this.sockTg[i].isOn)
 					{
-						GameObject.Find("Sock").GetComponent<SpriteRenderer>().sprite = this.Socks[sockIndex];
+						GameObject.Find("Sock").GetComponent<SpriteRenderer>().sprite = this.Socks[i];
 					}
 				}
-				for (int glassIndex = 0; glassIndex < this.glassTg.Length; glassIndex++)
+				for (int i = 0; i < this.glassTg.Length; i++)
 				{
-					if (this.glassTg[glassIndex].isOn)
+					if (this.glassTg[i].isOn)
 					{
-						GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = this.Glasses[glassIndex];
+						GameObject.Find("Glass").GetComponent<SpriteRenderer>().sprite = this.Glasses[i];
 					}
 				}
 				// The three movement flags each move the girl at 3 units per second and snap her
@@ -220,96 +219,96 @@ public class girl13 : MonoBehaviour
 		{
 			Controller.instance.PlayClick();
 			this.backCBtn.SetActive(true);
-			this.backCBtn.GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.BackList));
-			this.backCBtn.GetComponent<Button>().onClick.AddListener(new UnityAction(this.BackList));
+			this.backCBtn.GetComponent<Button>().onClick.RemoveListener(this.BackList);
+			this.backCBtn.GetComponent<Button>().onClick.AddListener(this.BackList);
 			this.menuList.SetActive(false);
 			this.itemList.transform.GetChild(index).gameObject.SetActive(true);
 			if (this.hairList)
 			{
 				foreach (Toggle toggle in this.hairTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.HairOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.HairOn));
+					toggle.onValueChanged.RemoveListener(this.HairOn);
+					toggle.onValueChanged.AddListener(this.HairOn);
 				}
 			}
 			if (this.shirtList)
 			{
 				foreach (Toggle toggle in this.shirtTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.ShirtOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.ShirtOn));
+					toggle.onValueChanged.RemoveListener(this.ShirtOn);
+					toggle.onValueChanged.AddListener(this.ShirtOn);
 				}
 			}
 			if (this.pantList)
 			{
 				foreach (Toggle toggle in this.pantTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.PantOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.PantOn));
+					toggle.onValueChanged.RemoveListener(this.PantOn);
+					toggle.onValueChanged.AddListener(this.PantOn);
 				}
 			}
 			if (this.coatList)
 			{
 				foreach (Toggle toggle in this.coatTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.CoatOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.CoatOn));
+					toggle.onValueChanged.RemoveListener(this.CoatOn);
+					toggle.onValueChanged.AddListener(this.CoatOn);
 				}
 			}
 			if (this.shoeList)
 			{
 				foreach (Toggle toggle in this.shoeTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.ShoeOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.ShoeOn));
+					toggle.onValueChanged.RemoveListener(this.ShoeOn);
+					toggle.onValueChanged.AddListener(this.ShoeOn);
 				}
 			}
 			if (this.earList)
 			{
 				foreach (Toggle toggle in this.earTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.EarOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.EarOn));
+					toggle.onValueChanged.RemoveListener(this.EarOn);
+					toggle.onValueChanged.AddListener(this.EarOn);
 				}
 			}
 			if (this.bagList)
 			{
 				foreach (Toggle toggle in this.bagTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.BagOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.BagOn));
+					toggle.onValueChanged.RemoveListener(this.BagOn);
+					toggle.onValueChanged.AddListener(this.BagOn);
 				}
 			}
 			if (this.neckList)
 			{
 				foreach (Toggle toggle in this.neckTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.NeckOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.NeckOn));
+					toggle.onValueChanged.RemoveListener(this.NeckOn);
+					toggle.onValueChanged.AddListener(this.NeckOn);
 				}
 			}
 			if (this.hatList)
 			{
 				foreach (Toggle toggle in this.hatTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.HatOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.HatOn));
+					toggle.onValueChanged.RemoveListener(this.HatOn);
+					toggle.onValueChanged.AddListener(this.HatOn);
 				}
 			}
 			if (this.glassList)
 			{
 				foreach (Toggle toggle in this.glassTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.GlassOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.GlassOn));
+					toggle.onValueChanged.RemoveListener(this.GlassOn);
+					toggle.onValueChanged.AddListener(this.GlassOn);
 				}
 			}
 			if (this.sockList)
 			{
 				foreach (Toggle toggle in this.sockTg)
 				{
-					toggle.onValueChanged.RemoveListener(new UnityAction<bool>(this.SockOn));
-					toggle.onValueChanged.AddListener(new UnityAction<bool>(this.SockOn));
+					toggle.onValueChanged.RemoveListener(this.SockOn);
+					toggle.onValueChanged.AddListener(this.SockOn);
 				}
 			}
 		}
@@ -770,7 +769,7 @@ public class girl13 : MonoBehaviour
 			this.mainBar.SetActive(false);
 			this.nextBtn.SetActive(false);
 			this.exitBtn.SetActive(false);
-			base.StartCoroutine(this.ShowPreview());
+			StartCoroutine(this.ShowPreview());
 		}
 
 		/// <summary>
@@ -784,18 +783,18 @@ public class girl13 : MonoBehaviour
 			this.restyleBtn.SetActive(true);
 			// GameObject.Find only finds active objects, so the button has to be activated on the
 			// line before this lookup.
-			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.ReStyleGirl));
-			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(new UnityAction(this.ReStyleGirl));
+			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.RemoveListener(this.ReStyleGirl);
+			GameObject.Find("restyleBtn").GetComponent<Button>().onClick.AddListener(this.ReStyleGirl);
 			this.showBtn.SetActive(true);
-			GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(new UnityAction(this.ShowTime));
-			GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(new UnityAction(this.ShowTime));
+			GameObject.Find("showBtn").GetComponent<Button>().onClick.RemoveListener(this.ShowTime);
+			GameObject.Find("showBtn").GetComponent<Button>().onClick.AddListener(this.ShowTime);
 			yield break;
 		}
 
 		public void ReStyleGirl()
 		{
 			Controller.instance.PlayClick();
-			base.StartCoroutine(this.ChangeStyle());
+			StartCoroutine(this.ChangeStyle());
 		}
 
 		private IEnumerator ChangeStyle()
@@ -815,7 +814,7 @@ public class girl13 : MonoBehaviour
 		public void ShowTime()
 		{
 			Controller.instance.PlayClick();
-			base.StartCoroutine(this.ShowGirl());
+			StartCoroutine(this.ShowGirl());
 		}
 
 		/// <summary>
@@ -848,7 +847,7 @@ public class girl13 : MonoBehaviour
 				// the top, so 1500 gives 1 star and 1501 gives 2.
 				if (PlayerPrefs.HasKey("event13P"))
 				{
-					int previousScore = PlayerPrefs.GetInt("event13P");
+					int bestScore = PlayerPrefs.GetInt("event13P");
 					// A repeat play at 1 star gives 1000 coins, against 3000 on the first play.
 					if (this.totalp <= 1500)
 					{
@@ -877,7 +876,7 @@ public class girl13 : MonoBehaviour
 						// For 4 and 5 stars the gem is given only if the stored score was 2500 or
 						// below. Otherwise coins are paid instead, for example 4000 rather than 1
 						// gem.
-						if (previousScore > 2500)
+						if (bestScore > 2500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "4000";
@@ -893,7 +892,7 @@ public class girl13 : MonoBehaviour
 					else if (this.totalp > 3000)
 					{
 						this.starText.text = "5";
-						if (previousScore > 2500)
+						if (bestScore > 2500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "5000";
@@ -949,7 +948,7 @@ public class girl13 : MonoBehaviour
 				// gem-versus-coin cutoff for the earlier score is the 4-star threshold, 3500.
 				if (PlayerPrefs.HasKey("event28P"))
 				{
-					int previousScore = PlayerPrefs.GetInt("event28P");
+					int bestScore = PlayerPrefs.GetInt("event28P");
 					if (this.totalp <= 2500)
 					{
 						this.starText.text = "1";
@@ -974,7 +973,7 @@ public class girl13 : MonoBehaviour
 					else if (this.totalp > 3500 && this.totalp <= 4000)
 					{
 						this.starText.text = "4";
-						if (previousScore > 3500)
+						if (bestScore > 3500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "4000";
@@ -990,7 +989,7 @@ public class girl13 : MonoBehaviour
 					else if (this.totalp > 4000)
 					{
 						this.starText.text = "5";
-						if (previousScore > 3500)
+						if (bestScore > 3500)
 						{
 							this.coinReward.SetActive(true);
 							this.coinText.text = "5000";
@@ -1042,7 +1041,7 @@ public class girl13 : MonoBehaviour
 			}
 			// The claim button must be active by this point, because Find is used here. resultBd
 			// is activated earlier in this coroutine.
-			GameObject.Find("claimBtn").GetComponent<Button>().onClick.AddListener(new UnityAction(this.ClaimRewards));
+			GameObject.Find("claimBtn").GetComponent<Button>().onClick.AddListener(this.ClaimRewards);
 			yield break;
 		}
 
@@ -1066,7 +1065,7 @@ public class girl13 : MonoBehaviour
 				PlayerPrefs.SetInt("event28P", Mathf.Max(this.totalp, PlayerPrefs.GetInt("event28P")));
 			}
 			PlayerPrefs.Save();
-			base.StartCoroutine(this.BackEventState());
+			StartCoroutine(this.BackEventState());
 		}
 
 		private IEnumerator BackEventState()
@@ -1081,7 +1080,7 @@ public class girl13 : MonoBehaviour
 					if (PlayerPrefs.HasKey("eventLists"))
 					{
 						Controller.eventLists = PlayerPrefsX.GetIntArray("eventLists");
-						this.lvLists = Controller.eventLists.ToList<int>();
+						this.lvLists = Controller.eventLists.ToList();
 						// The next number is appended only when missing, so replaying an event
 						// doesn't add it again.
 						if (!this.lvLists.Contains(i + 1)) this.lvLists.Add(i + 1);

@@ -50,10 +50,10 @@ public class girl14 : MonoBehaviour {
         // The upper bound of the int overload of Random.Range is exclusive, so any loaded
         // background can be picked. An empty folder gives a length of 0, and indexing element 0
         // then throws.
-        int bed = Random.Range(0, bedRooms.Length);
-        int str = Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bed];
-        street.GetComponent<SpriteRenderer>().sprite = streets[str];
+        int bedroomIndex = Random.Range(0, bedRooms.Length);
+        int streetIndex = Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
 
         //get character position
         posX = Girl.transform.position.x;
@@ -678,7 +678,7 @@ public class girl14 : MonoBehaviour {
             // those claims.
             if (PlayerPrefs.HasKey("event14P"))
             {
-                int maxp = PlayerPrefs.GetInt("event14P");
+                int bestScore = PlayerPrefs.GetInt("event14P");
                 // A 1-star replay pays 1000 coins. A first-time 1-star result pays 3000.
                 if (totalp <= 1500)
                 {
@@ -706,7 +706,7 @@ public class girl14 : MonoBehaviour {
                     starText.text = "4";
                     // The condition compares the stored score with the threshold, not the current
                     // one.
-                    if (maxp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -723,7 +723,7 @@ public class girl14 : MonoBehaviour {
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (maxp > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -786,7 +786,7 @@ public class girl14 : MonoBehaviour {
         {
             if (PlayerPrefs.HasKey("event29P"))
             {
-                int maxp = PlayerPrefs.GetInt("event29P");
+                int bestScore = PlayerPrefs.GetInt("event29P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -811,7 +811,7 @@ public class girl14 : MonoBehaviour {
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (maxp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -828,7 +828,7 @@ public class girl14 : MonoBehaviour {
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (maxp > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";

@@ -35,10 +35,10 @@ public class girl15 : MonoBehaviour
     {
         bedRooms = Resources.LoadAll<Sprite>("bedroom");
         streets = Resources.LoadAll<Sprite>("streets");
-        int bedNum = UnityEngine.Random.Range(0, bedRooms.Length);
-        int streetNum = UnityEngine.Random.Range(0, streets.Length);
-        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedNum];
-        street.GetComponent<SpriteRenderer>().sprite = streets[streetNum];
+        int bedroomIndex = UnityEngine.Random.Range(0, bedRooms.Length);
+        int streetIndex = UnityEngine.Random.Range(0, streets.Length);
+        bedroom.GetComponent<SpriteRenderer>().sprite = bedRooms[bedroomIndex];
+        street.GetComponent<SpriteRenderer>().sprite = streets[streetIndex];
         // Remembers the girl's start position so the "back" walk can stop exactly there.
         posX = Girl.transform.position.x;
         posY = Girl.transform.position.y;
@@ -93,7 +93,7 @@ public class girl15 : MonoBehaviour
     {
         // Every frame, the sprite of each slot is set from whichever toggle is on; with several
         // on, the last one in the array wins.
-        if (Girl != null && Girl.activeSelf == true)
+        if (Girl != null && Girl.activeSelf)
         {
             {
                 for (int i = 0; i < hairTg.Length; i++)
@@ -816,11 +816,11 @@ public class girl15 : MonoBehaviour
         scoreText.text = "STYLE SCORE : " + totalp.ToString();
         if (SceneManager.GetActiveScene().name == "Event15")
         {
-            // Repeat play: the best score saved by a claim (sortP) decides whether 4 and 5 stars
+            // Repeat play: the best score saved by a claim (bestScore) decides whether 4 and 5 stars
             // pay coins or gems, so gems are paid only while the saved score is at or below 2500.
             if (PlayerPrefs.HasKey("event15P")) // เล่นซ้ำแล้ว
             {
-                int sortP = PlayerPrefs.GetInt("event15P");
+                int bestScore = PlayerPrefs.GetInt("event15P");
                 // Bands are contiguous: 1500 itself is one star, 1501 is two; any score above 3000
                 // is five stars.
                 if (totalp <= 1500)
@@ -851,7 +851,7 @@ public class girl15 : MonoBehaviour
                     starText.text = "4";
                     // Example: a saved score of 2600 and a new score of 2800 give 4000 coins,
                     // while a saved score of 2400 gives 1 gem.
-                    if (sortP > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -867,7 +867,7 @@ public class girl15 : MonoBehaviour
                 else if (totalp > 3000)
                 {
                     starText.text = "5";
-                    if (sortP > 2500)
+                    if (bestScore > 2500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
@@ -923,10 +923,10 @@ public class girl15 : MonoBehaviour
         else if (SceneManager.GetActiveScene().name == "Event30")
         {
             // Same scheme as Event15 with every threshold raised by 1000, so the gem cutoff for
-            // sortP is 3500, the lower bound of the 4-star band.
+            // bestScore is 3500, the lower bound of the 4-star band.
             if (PlayerPrefs.HasKey("event30P")) // เล่นซ้ำแล้ว
             {
-                int sortP = PlayerPrefs.GetInt("event30P");
+                int bestScore = PlayerPrefs.GetInt("event30P");
                 if (totalp <= 2500)
                 {
                     starText.text = "1";
@@ -951,7 +951,7 @@ public class girl15 : MonoBehaviour
                 else if (totalp > 3500 && totalp <= 4000)
                 {
                     starText.text = "4";
-                    if (sortP > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "4000";
@@ -967,7 +967,7 @@ public class girl15 : MonoBehaviour
                 else if (totalp > 4000)
                 {
                     starText.text = "5";
-                    if (sortP > 3500)
+                    if (bestScore > 3500)
                     {
                         coinReward.SetActive(true);
                         coinText.text = "5000";
