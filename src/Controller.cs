@@ -392,8 +392,7 @@ public class Controller : MonoBehaviour {
 		// the current volume is left as it is.
 		if (setBd && setBd.activeSelf) {
 			if (PlayerPrefs.HasKey ("GameSound")) {
-				int mt = PlayerPrefs.GetInt ("GameSound");
-				if (mt == 1) {
+				if (PlayerPrefs.GetInt ("GameSound") == 1) {
 					AudioListener.volume = 1f;
 					soundText.text = "SOUND ON";
 				} else {
