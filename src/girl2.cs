@@ -1190,8 +1190,8 @@ public class girl2 : MonoBehaviour
         // 1.
         for (int i = 1; i < 30; i++)
         {
-            string aName = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == aName)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 // Adds i + 1 to the saved unlock list unless it is already there.
                 if (PlayerPrefs.HasKey("eventLists"))

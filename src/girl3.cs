@@ -1129,8 +1129,8 @@ public class girl3 : MonoBehaviour
         // outside that range unlocks nothing.
         for (int i = 1; i < 30; i++)
         {
-            string key = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == key)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

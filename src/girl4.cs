@@ -1088,8 +1088,8 @@ public class girl4 : MonoBehaviour
     {
         for (int i = 1; i < 30; ++i)
         {
-            string lvID = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == lvID)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 // The stored list is read back before appending, so unlocks from other events are
                 // kept.

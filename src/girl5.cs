@@ -893,8 +893,8 @@ public class girl5 : MonoBehaviour
         // (i + 1) to the unlocked list. Names outside that range unlock nothing.
         for (int i = 1; i < 30; i++)
         {
-            string sceneName = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == sceneName)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

@@ -1025,8 +1025,8 @@ public class girl6 : MonoBehaviour
         // and appends i + 1, the next event, to the saved list unless the list already holds it.
         for(int i =1; i < 30;i++)
         {
-            string sceneEvent = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == sceneEvent)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if(PlayerPrefs.HasKey("eventLists"))
                 {
