@@ -1137,8 +1137,8 @@ public class girl10 : MonoBehaviour
         // 5] becomes [1, 5, 11].
         for(int i=1; i<30; i++)
         {
-            string evName = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == evName)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
@@ -1162,7 +1162,7 @@ public class girl10 : MonoBehaviour
                     PlayerPrefsX.SetIntArray("eventLists", Controller.eventLists);
                     PlayerPrefs.Save();
                 }//not havekey
-            }//evName
+            }//eventName
         }
         yield return new WaitForSeconds(0.5f);
         resultBd.SetActive(false);

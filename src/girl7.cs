@@ -1071,8 +1071,8 @@ public class girl7 : MonoBehaviour
             // Scene names follow "Event" plus a number from 1 to 29. The number of the matching
             // scene decides which event is appended to the unlock list as i + 1; for example,
             // Event7 unlocks 8.
-            string evName = "Event" + i;
-            if (SceneManager.GetActiveScene().name == evName)
+            string eventName = "Event" + i;
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

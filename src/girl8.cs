@@ -1107,8 +1107,8 @@ public class girl8 : MonoBehaviour
         // unlock list, so finishing Event8 adds 9.
         for (int i = 1; i < 30; i++)
         {
-            string eventIndex = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == eventIndex)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 // The stored array is appended to unless it holds the next number, so a replay
                 // adds no duplicate.
