@@ -967,8 +967,8 @@ public class girl11 : MonoBehaviour
         // unlock list unless it is already there, so replaying an event adds no duplicate.
         for (int i = 1; i < 30; i++)
         {
-            string lvTemp = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == lvTemp)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

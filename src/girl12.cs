@@ -1087,8 +1087,8 @@ public class girl12 : MonoBehaviour
         // unlocked list unless it is already there, so replaying an event adds nothing new.
         for (int i = 1; i < 30; i++)
         {
-            string curL = "Event" + i;
-            if (SceneManager.GetActiveScene().name == curL)
+            string eventName = "Event" + i;
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

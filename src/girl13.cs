@@ -1074,8 +1074,8 @@ public class girl13 : MonoBehaviour
 			// Event29 therefore unlocks 30.
 			for (int i = 1; i < 30; i++)
 			{
-				string sceneName = "Event" + i.ToString();
-				if (SceneManager.GetActiveScene().name == sceneName)
+				string eventName = "Event" + i.ToString();
+				if (SceneManager.GetActiveScene().name == eventName)
 				{
 					if (PlayerPrefs.HasKey("eventLists"))
 					{

@@ -919,8 +919,8 @@ public class girl14 : MonoBehaviour {
         //unlock next event
         for (int i = 1; i < 30; i++)
         {
-            string findln = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == findln)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {

@@ -1053,8 +1053,8 @@ public class girl15 : MonoBehaviour
         // The loop covers Event1 to Event29, so finishing Event30 unlocks nothing here.
         for (int i = 1; i < 30; i++)
         {
-            string sceneName = "Event" + i.ToString();
-            if (SceneManager.GetActiveScene().name == sceneName)
+            string eventName = "Event" + i.ToString();
+            if (SceneManager.GetActiveScene().name == eventName)
             {
                 if (PlayerPrefs.HasKey("eventLists"))
                 {
