@@ -18,13 +18,12 @@ public class Buybag : MonoBehaviour
     {
         // The parent's name must be a plain integer index into bagPrices. int.Parse throws on
         // anything else.
-        string itemName = gameObject.transform.parent.name;
-        int index = int.Parse(itemName);
+        int id = int.Parse(gameObject.transform.parent.name);
         // Prices above 50 are paid in coins and prices below 50 in gems.
-        bool payWithCoin = shop.bagPrices[index] > 50 && Controller.coin >= shop.bagPrices[index];
+        bool payWithCoin = shop.bagPrices[id] > 50 && Controller.coin >= shop.bagPrices[id];
         if (payWithCoin)
         {
-            Controller.coin -= shop.bagPrices[index];
+            Controller.coin -= shop.bagPrices[id];
             PlayerPrefs.SetInt("coin", Controller.coin);
             // A saved array replaces shop.bagList before the index is appended, so the stored list
             // stays authoritative.
@@ -32,7 +31,7 @@ public class Buybag : MonoBehaviour
             {
                 Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
                 shop.bagList = Controller.bagBot.ToList();
-                shop.bagList.Add(index);
+                shop.bagList.Add(id);
                 Controller.bagBot = shop.bagList.ToArray();
                 PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
             }
@@ -40,7 +39,7 @@ public class Buybag : MonoBehaviour
             {
                 // With no saved key, the in-memory list is extended and written as the first
                 // stored array.
-                shop.bagList.Add(index);
+                shop.bagList.Add(id);
                 Controller.bagBot = shop.bagList.ToArray();
                 PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
             }
@@ -54,22 +53,22 @@ public class Buybag : MonoBehaviour
         }
         else
         {
-            bool payWithGem = shop.bagPrices[index] < 50 && Controller.gem >= shop.bagPrices[index];
+            bool payWithGem = shop.bagPrices[id] < 50 && Controller.gem >= shop.bagPrices[id];
             if (payWithGem)
             {
-                Controller.gem -= shop.bagPrices[index];
+                Controller.gem -= shop.bagPrices[id];
                 PlayerPrefs.SetInt("gem", Controller.gem);
                 if (PlayerPrefs.HasKey("BagBot"))
                 {
                     Controller.bagBot = PlayerPrefsX.GetIntArray("BagBot");
                     shop.bagList = Controller.bagBot.ToList();
-                    shop.bagList.Add(index);
+                    shop.bagList.Add(id);
                     Controller.bagBot = shop.bagList.ToArray();
                     PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
                 }
                 else
                 {
-                    shop.bagList.Add(index);
+                    shop.bagList.Add(id);
                     Controller.bagBot = shop.bagList.ToArray();
                     PlayerPrefsX.SetIntArray("BagBot", Controller.bagBot);
                 }

@@ -18,13 +18,12 @@ public class Buycoat : MonoBehaviour
     {
         // The parent's name must be a plain integer index into coatPrices. int.Parse throws on
         // anything else.
-        string itemName = gameObject.transform.parent.name;
-        int index = int.Parse(itemName);
+        int id = int.Parse(gameObject.transform.parent.name);
         // Prices above 50 are paid in coins and prices below 50 in gems.
-        bool payWithCoin = shop.coatPrices[index] > 50 && Controller.coin >= shop.coatPrices[index];
+        bool payWithCoin = shop.coatPrices[id] > 50 && Controller.coin >= shop.coatPrices[id];
         if (payWithCoin)
         {
-            Controller.coin -= shop.coatPrices[index];
+            Controller.coin -= shop.coatPrices[id];
             PlayerPrefs.SetInt("coin", Controller.coin);
             // A saved array replaces shop.coatList before the index is appended, so the stored
             // list stays authoritative.
@@ -32,7 +31,7 @@ public class Buycoat : MonoBehaviour
             {
                 Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
                 shop.coatList = Controller.coatBot.ToList();
-                shop.coatList.Add(index);
+                shop.coatList.Add(id);
                 Controller.coatBot = shop.coatList.ToArray();
                 PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
             }
@@ -40,7 +39,7 @@ public class Buycoat : MonoBehaviour
             {
                 // With no saved key, the in-memory list is extended and written as the first
                 // stored array.
-                shop.coatList.Add(index);
+                shop.coatList.Add(id);
                 Controller.coatBot = shop.coatList.ToArray();
                 PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
             }
@@ -54,22 +53,22 @@ public class Buycoat : MonoBehaviour
         }
         else
         {
-            bool payWithGem = shop.coatPrices[index] < 50 && Controller.gem >= shop.coatPrices[index];
+            bool payWithGem = shop.coatPrices[id] < 50 && Controller.gem >= shop.coatPrices[id];
             if (payWithGem)
             {
-                Controller.gem -= shop.coatPrices[index];
+                Controller.gem -= shop.coatPrices[id];
                 PlayerPrefs.SetInt("gem", Controller.gem);
                 if (PlayerPrefs.HasKey("CoatBot"))
                 {
                     Controller.coatBot = PlayerPrefsX.GetIntArray("CoatBot");
                     shop.coatList = Controller.coatBot.ToList();
-                    shop.coatList.Add(index);
+                    shop.coatList.Add(id);
                     Controller.coatBot = shop.coatList.ToArray();
                     PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
                 }
                 else
                 {
-                    shop.coatList.Add(index);
+                    shop.coatList.Add(id);
                     Controller.coatBot = shop.coatList.ToArray();
                     PlayerPrefsX.SetIntArray("CoatBot", Controller.coatBot);
                 }

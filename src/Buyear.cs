@@ -21,10 +21,9 @@ public class Buyear : MonoBehaviour {
 
     public void Buyears () {
 
-        string s = gameObject.transform.parent.name;
         // The parent object must be named with a plain integer that indexes earPrices. Any other
         // name makes int.Parse throw before anything is charged.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Prices above 50 cost coins and prices below 50 cost gems. A price of exactly 50 matches
         // neither branch and opens the coin store.

@@ -21,10 +21,9 @@ public class Buyglass : MonoBehaviour {
 
     public void Buyglasss () {
 
-        string s = gameObject.transform.parent.name;
         // This throws on a non-numeric parent name. An index past the end of glassPrices throws on
         // the lookup below. Either way nothing is charged.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Above 50 is paid in coins and below 50 in gems. Exactly 50 falls through to the final
         // else, which opens the coin store.

@@ -21,10 +21,9 @@ public class Buyhair : MonoBehaviour {
 
     public void Buyhairs () {
 
-        string s = gameObject.transform.parent.name;
         // The parent must be named "0", "1" and so on. A name like "Item3" throws here before
         // anything is charged.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Coins pay when the price is over 50, for example 120 from 300 leaves 180. Gems pay when
         // it is under 50. A price of 50 opens the coin store.

@@ -19,10 +19,9 @@ public class Buyhat : MonoBehaviour {
 
     public void Buyhats () {
 
-        string s = gameObject.transform.parent.name;
         // int.Parse throws on an empty or non-numeric parent name, so hat slots must use numeric
         // names.
-        int id = int.Parse (s);
+        int id = int.Parse (gameObject.transform.parent.name);
 
         // The currency depends only on the price: over 50 uses coins, under 50 uses gems. Exactly
         // 50 routes to the coin store instead of buying.

@@ -21,9 +21,8 @@ public class Buyneck : MonoBehaviour {
 
     public void Buynecks () {
 
-        string s = gameObject.transform.parent.name;
         // Only plain integer names parse. Anything else throws here, and no currency is touched.
-        int id = int.Parse (s);
+        int id = int.Parse (gameObject.transform.parent.name);
 
         // Over 50 is deducted from coins and under 50 from gems, for example 30 gems from 45
         // leaves 15. Exactly 50 opens the coin store.

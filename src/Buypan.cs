@@ -20,10 +20,9 @@ public class Buypan : MonoBehaviour {
 
     public void Buypans () {
 
-        string s = gameObject.transform.parent.name;
         // The parent name must be an integer within panPrices. Otherwise this line or the lookup
         // throws before any charge.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Coins pay when the price is over 50 and gems when it is under 50. A price of 50 hits the
         // final else and opens the coin store.

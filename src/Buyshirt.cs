@@ -20,10 +20,9 @@ public class Buyshirt : MonoBehaviour {
 
     public void Buyshirts () {
 
-        string s = gameObject.transform.parent.name;
         // A non-numeric parent name throws here, and an out-of-range index throws at the price
         // lookup. Neither changes the balance.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Over 50 costs coins, for example 80 from 100 leaves 20. Under 50 costs gems. Exactly 50
         // matches neither branch and opens the coin store.

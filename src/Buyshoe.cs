@@ -20,10 +20,9 @@ public class Buyshoe : MonoBehaviour {
 
     public void Buyshoes () {
 
-        string s = gameObject.transform.parent.name;
         // Parent objects under the shoe list need integer names. Anything else makes int.Parse
         // throw.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // The threshold 50 picks the currency: over 50 uses coins and under 50 uses gems. A price
         // of 50 opens the coin store without buying.

@@ -20,10 +20,9 @@ public class Buysock : MonoBehaviour {
 
     public void Buysocks () {
 
-        string s = gameObject.transform.parent.name;
         // This throws on a non-integer name before any deduction, so sock slots must be named by
         // index.
-        int id = int.Parse(s);
+        int id = int.Parse(gameObject.transform.parent.name);
 
         // Coins for prices over 50, gems for prices under 50. Exactly 50 goes to the last else and
         // opens the coin store.
